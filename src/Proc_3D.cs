@@ -229,7 +229,7 @@ namespace SpinWorks
                     
                     // phase correction for 2D && 3D
 
-                    if (p_f1.PH_mod == (int)ph_mod_val.ph_MAN)
+                    if (p_f1.PH_mod == (int)SW_main.phasing.CONSTANTS)
                     {
                         do_pk_3D_Z(m, n, XYZ, temp_i, q_f1.SI, p_f1.PHC0, p_f1.PHC1);
                     }
@@ -243,7 +243,7 @@ namespace SpinWorks
             q_f1.PH_mod = p_f1.PH_mod;
             q_f1.MC2 = p_f1.MC2;
 
-            if (q_f1.PH_mod == (int)ph_mod_val.ph_MAN)
+            if (q_f1.PH_mod == (int)SW_main.phasing.CONSTANTS)
             {
                 q_f1.PHC0 = p_f1.PHC0;
                 q_f1.PHC1 = p_f1.PHC1;
@@ -350,7 +350,7 @@ namespace SpinWorks
                     post_proc_3D_Y(m,n,XYZ,temp_i,gp,p_f2,q_f2);
 
                     // phase correction for 2D && 3D
-                    if (p_f2.PH_mod == (int)ph_mod_val.ph_MAN)
+                    if (p_f2.PH_mod == (int)SW_main.phasing.CONSTANTS)
                     {
                         do_pk_3D_Y(m, n, XYZ, temp_i, q_f2.SI, p_f2.PHC0, p_f2.PHC1);
                     }
@@ -366,7 +366,7 @@ namespace SpinWorks
             q_f2.PH_mod = p_f2.PH_mod;
             q_f2.MC2 = p_f2.MC2;
 
-            if (q_f2.PH_mod == (int)ph_mod_val.ph_MAN)
+            if (q_f2.PH_mod == (int)SW_main.phasing.CONSTANTS)
             {
                 q_f2.PHC0 = p_f2.PHC0;
                 q_f2.PHC1 = p_f2.PHC1;

@@ -449,7 +449,7 @@ namespace SpinWorks
             l = 0;
             r = q.SI - 1;
             double tl = 0.0f, tr = 0.0f;
-            if (q.aq_mode == (int)sw_def.QUAD_MODE)
+            if (q.aq_mode == (int)SW_main.det_modes.SIM)
             {
                 l = q.SI / 32;
                 r = q.SI - q.SI / 32;
@@ -486,7 +486,7 @@ namespace SpinWorks
             l = 0;
             r = q.SI - 1;
 
-            if (q.aq_mode == (int)sw_def.QUAD_MODE)
+            if (q.aq_mode == (int)SW_main.det_modes.SIM)
             {
                 l = q.SI / 32;
                 r = q.SI - q.SI / 32;
@@ -516,7 +516,7 @@ namespace SpinWorks
             l = 0;
             r = q.SI - 1;
 
-            if (q.aq_mode == (int)sw_def.QUAD_MODE)
+            if (q.aq_mode == (int)SW_main.det_modes.SIM)
             {
                 l = q.SI / 32;
                 r = q.SI - q.SI / 32;

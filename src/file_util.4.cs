@@ -6,10 +6,9 @@ using System.Drawing.Imaging;
 
 namespace SpinWorks
 {
-internal static class file_util
+internal static partial class file_util
 
 {
-    const Int32 LB = 119;
 
     /// <summary>
     /// Writes the 1D spectrum into q.data_folder as three files: 1D_par (text key= value lines),

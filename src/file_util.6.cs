@@ -6,9 +6,8 @@ using System.Windows.Forms;
 
 namespace SpinWorks
 {
-    static class file_util
+    static partial class file_util
     {
-        const int LB = 119;
 
         /// <summary>
         /// Returns the number of data bytes read (4 per point over all quadrants present), or a

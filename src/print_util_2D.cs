@@ -321,7 +321,7 @@ namespace SpinWorks
 			if (q.data_path.Length > 34) { s = "..." + q.data_path.Remove(0, q.data_path.Length - 34); }
 			else { s = q.data_path; }
 
-			if (q.data_type == (int)data_par.data_types.VnmrData) { gr.DrawString(string.Format("file: {0}  block# {1}", s, gp.vblock), font, Brushes.Black, (float)(print_xoffset + 0.5 * scale), (float)(print_yoffset + (gp.plot_ysize + 12.0) * scale)); }
+			if (q.data_type == (int)SW_main.data_types.VNMR) { gr.DrawString(string.Format("file: {0}  block# {1}", s, gp.vblock), font, Brushes.Black, (float)(print_xoffset + 0.5 * scale), (float)(print_yoffset + (gp.plot_ysize + 12.0) * scale)); }
 			else { gr.DrawString("file: " + s, font, Brushes.Black, (float)(print_xoffset + 0.5 * scale), (float)(print_yoffset + (gp.plot_ysize + 12.0) * scale)); }
 			gr.DrawString(string.Format("expt: {0}", q.pulse_sequence), font, Brushes.Black, (float)(print_xoffset + 0.5 * scale), (float)(print_yoffset + (gp.plot_ysize + 12.0) * scale + lf));
 			gr.DrawString(string.Format(SW_main.num_format, "transmitter freq: {0:F6} MHz", q.SFO1), font, Brushes.Black, (float)(print_xoffset + 0.5 * scale), (float)(print_yoffset + (gp.plot_ysize + 12.0) * scale + 2.0 * lf));
@@ -460,7 +460,7 @@ namespace SpinWorks
 
 			xs = (float)(print_xoffset + xsize + 25.0 * scale);
 			ys = (float)(print_yoffset);
-			if (q.data_type == (int)data_par.data_types.VnmrData) { gr.DrawString(string.Format("file: {0}  block# {1}", s, gp.vblock), font, Brushes.Black, xs, ys); }
+			if (q.data_type == (int)SW_main.data_types.VNMR) { gr.DrawString(string.Format("file: {0}  block# {1}", s, gp.vblock), font, Brushes.Black, xs, ys); }
 			else { gr.DrawString("file: " + s, font, Brushes.Black, xs, ys); }
 			ys += lf;
 			gr.DrawString(string.Format("expt: {0}", q.pulse_sequence), font, Brushes.Black, xs, ys);

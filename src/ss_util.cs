@@ -640,9 +640,9 @@ namespace SpinWorks
 				util.free_calc(gp);
 				// With no experimental data loaded SI follows the file; otherwise SI is kept and a
 				// differing count only warns.
-				if (gp.data_array != null)
+				if (gp.data_array == null)
 				{
-					q.SI = i;
+					p.SI = q.SI = i;
 				}
 				else if (i != q.SI)
 					util.show_and_log("Warning: number of simulated points\n differs from experimental data");
