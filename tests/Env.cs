@@ -6,6 +6,9 @@ using System.Linq;
 using System.Windows.Forms;
 using SpinWorks;
 
+// The program keeps its state in statics (SW_main.gp), so tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace SW.Tests
 {
     /// <summary>

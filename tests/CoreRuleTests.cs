@@ -1,0 +1,64 @@
+using System;
+using System.IO;
+using SpinWorks;
+using Xunit;
+
+namespace SW.Tests
+{
+    public class CoreRuleTests
+    {
+        [Fact]
+        public void Out_of_range_frequency_gives_an_edge_index()
+        {
+            var q = new data_par();
+            q.SI = 1024; q.offset = 5000; q.hzperpt = 10000.0 / 1024;
+            Assert.Equal(0, util.freq_to_index(9000, q));
+            Assert.Equal(1023, util.freq_to_index(-9000, q));
+            Assert.Equal(512, util.freq_to_index(0, q));
+        }
+
+        [Fact]
+        public void Log_never_throws_and_formats_into_the_scratch_folder()
+        {
+            string dir = Env.Setup();
+            util.log_error(" title = {0}", "abc");
+            util.log_error("no such folder", Path.Combine(dir, "missing", "deeper"));
+            string log = File.ReadAllText(Path.Combine(dir, "SW_error.log"));
+            Assert.Contains(" title = abc", log);
+            Assert.False(Directory.Exists(Path.Combine(dir, "abc")));
+        }
+
+        [Fact]
+        public void Filter_type_0_keeps_the_fid_and_type_1_removes_the_zero_frequency_part()
+        {
+            var fid = new double[512];
+            for (int k = 0; k < 256; k++)
+            {
+                fid[2 * k] = 100.0 + Math.Cos(2.0 * k);
+                fid[2 * k + 1] = Math.Sin(2.0 * k);
+            }
+            var kept = (double[])fid.Clone();
+            filter.do_filter(0, 19, 512, kept);
+            Assert.Equal(fid, kept);
+
+            filter.do_filter(1, 19, 512, fid);
+            double mean = 0;
+            for (int k = 20; k < 236; k++) mean += fid[2 * k] / 216;
+            Assert.True(Math.Abs(mean) < 0.1, "mean " + mean);
+            Assert.True(Math.Abs(fid[2 * 100] - Math.Cos(200.0)) < 0.2);
+        }
+
+        [Fact]
+        public void Workspace_snapshot_keeps_its_own_peak_assignments()
+        {
+            Env.Setup();
+            var gp = SW_main.gp;
+            gp.n_peaks = 1;
+            gp.peaks[0] = new peak_info(100.0, 50.0, 1, 2, 3.0, "a");
+            gp.peaks[0].cosy[0] = 1.5; gp.peaks[0].n_cosy = 1;
+            var ws = new WorkSpace(gp, new data_par(), new data_par(), new data_par(), new data_par(), new sim_par());
+            gp.peaks[0].cosy[0] = 7.0;
+            Assert.Equal(1.5, ws.peaks[0].cosy[0]);
+        }
+    }
+}

@@ -1,0 +1,90 @@
+using System;
+using System.IO;
+using System.Linq;
+using SpinWorks;
+using Xunit;
+
+namespace SW.Tests
+{
+    public class Proc2DTests
+    {
+        /// <summary>
+        /// A Bruker States data set (ser, acqus, acqu2s) of one cross peak at nu2 (F2) and nu1
+        /// (F1) Hz from the carriers, each increment padded to a 1024-byte block.
+        /// </summary>
+        static string DataSet2D(double nu2, double nu1)
+        {
+            string dir = Env.Setup();
+            Env.WritePars(Path.Combine(dir, "acqus"), "TD", "128", "SW", "10.0", "SFO1", "500.0", "AQ_mod", "3", "BYTORDA", "0");
+            Env.WritePars(Path.Combine(dir, "acqu2s"), "TD", "64", "SW", "10.0", "SFO1", "500.0", "FnMODE", "4");
+            double sw = 5000.0;
+            var ser = new double[64 * 256];
+            for (int k = 0; k < 32; k++)
+                for (int j = 0; j < 64; j++)
+                {
+                    double t1 = k / sw, t2 = j / sw, a = 1e5 * Math.Exp(-300 * t1 - 400 * t2);
+                    double c1 = Math.Cos(2 * Math.PI * nu1 * t1), s1 = Math.Sin(2 * Math.PI * nu1 * t1);
+                    double c2 = Math.Cos(2 * Math.PI * nu2 * t2), s2 = Math.Sin(2 * Math.PI * nu2 * t2);
+                    ser[2 * k * 256 + 2 * j] = a * c1 * c2;
+                    ser[2 * k * 256 + 2 * j + 1] = a * c1 * s2;
+                    ser[(2 * k + 1) * 256 + 2 * j] = a * s1 * c2;
+                    ser[(2 * k + 1) * 256 + 2 * j + 1] = a * s1 * s2;
+                }
+            Env.WriteInts(Path.Combine(dir, "ser"), ser);
+            return dir;
+        }
+
+        [Fact]
+        public void Bruker_2D_rows_and_columns_put_the_cross_peak_in_place()
+        {
+            string dir = DataSet2D(976.5625, -781.25);
+            var gp = SW_main.gp;
+            data_par p = new data_par(), q = new data_par(), p_f1 = new data_par(), q_f1 = new data_par();
+            Assert.True(file_util.get_par(Path.Combine(dir, "acqus"), p, q, gp));
+            Assert.True(file_util.get_par(Path.Combine(dir, "acqu2s"), p_f1, q_f1, gp));
+            Assert.True(file_util.get_ser(Path.Combine(dir, "ser"), gp, p, q, p_f1, q_f1) > 0);
+            Assert.Equal(64, gp.ser.GetLength(0));
+
+            p_f1.MC2 = q_f1.FnMODE - 1;
+            p.SI = 128; p_f1.SI = 64; p.PH_mod = 1; p_f1.PH_mod = 1;
+            Proc_2D.proc_rows(gp, p, q, p_f1, q_f1);
+            Proc_2D.proc_columns(gp, p, q, p_f1, q_f1);
+            Assert.Equal(2, gp.dimensions_processed);
+
+            q.offset = q.SW * q.SFO1 / 2.0;
+            q_f1.offset = q_f1.SW * q_f1.SFO1 / 2.0;
+            q_f1.hzperpt = q_f1.SW * q_f1.SFO1 / q_f1.SI;
+            int row = 0, col = 0;
+            for (int i = 0; i < q_f1.SI; i++)
+                for (int j = 0; j < q.SI; j++)
+                    if (gp.rows_real[i, j] > gp.rows_real[row, col]) { row = i; col = j; }
+            Assert.Equal(util.freq_to_index(976.5625, q), col);
+            Assert.Equal(util.freq_to_index(-781.25, q_f1), row);
+        }
+
+        [Fact]
+        public void Linear_prediction_continues_a_decaying_two_line_fid()
+        {
+            Env.Setup();
+            var gp = SW_main.gp;
+            data_par p = new data_par(), q = new data_par();
+            q.TD = 128; q.SI = 128; p.lp_coef = 8; p.lp_pred = 128; p.lp_cutoff = 0.01;
+            Func<int, double[]> point = k => new[] {
+                Math.Exp(-0.02 * k) * Math.Cos(0.3 * k) + 0.5 * Math.Exp(-0.05 * k) * Math.Cos(-1.1 * k),
+                Math.Exp(-0.02 * k) * Math.Sin(0.3 * k) + 0.5 * Math.Exp(-0.05 * k) * Math.Sin(-1.1 * k) };
+            util.alloc_proc_buffer(2 * q.SI, gp);
+            for (int k = 0; k < 64; k++)
+            {
+                gp.proc_buffer[2 * k] = point(k)[0];
+                gp.proc_buffer[2 * k + 1] = point(k)[1];
+            }
+            Assert.True(lp.do_ZhuBax_LP(gp, p, q));
+            Assert.Equal(256, q.td_eff);
+            for (int k = 64; k < 128; k++)
+            {
+                Assert.Equal(point(k)[0], gp.proc_buffer[2 * k], 6);
+                Assert.Equal(point(k)[1], gp.proc_buffer[2 * k + 1], 6);
+            }
+        }
+    }
+}
