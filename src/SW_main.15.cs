@@ -34,6 +34,8 @@ namespace SpinWorks
         public enum det_modes { SIM, SEQ, DSP, CUSTOM_DSP };
         public enum det_modes_IND { QF, SEQUENTIAL, TPPI, STATES, STATES_TPPI, ECHO_ANTIECHO };
         public enum direction { INDIRECT = 1, DIRECT = 2 };
+        // gp.display_mode 2, a 1D spectrum printed with its imaginary part; 0, 1 and 3 are modes.MODE_1D, MODE_2D and MODE_FID.
+        public enum disp_mode { SINGLECOMPLEX = 2 };
         public enum display_modes { IMAGE, CONTOUR };
         public enum level_spacing { LINEAR, LOG };
         public enum modes { MODE_1D, MODE_2D, MODE_3D, MODE_FID };

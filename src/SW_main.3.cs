@@ -376,27 +376,27 @@ namespace SpinWorks {
         /// Draws the 1D page in millimetres. Later calls draw over earlier ones: spectra, stacked
         /// traces, insets, integrals, axis, frame, title, parameters, peak labels.
         /// </summary>
-        private void do_print_1D(System.Drawing.Graphics gr) {
+        private void do_print_1D(System.Drawing.Graphics gr, float scale=1, GraphicsUnit unit=GraphicsUnit.Millimeter) {
             Pen spect_pen,sim_pen, integ_pen, axis_pen;
             Font axis_font,title_font,par_font,integ_font,peak_font;
             data_par mod_p=new data_par();
-            gr.PageUnit=GraphicsUnit.Millimeter;
-            spect_pen=new Pen(gp.print_spect_colour,gp.spect_pen_thickness);
-            sim_pen=new Pen(gp.print_sim_colour,  gp.spect_pen_thickness);
-            integ_pen=new Pen(gp.print_integ_colour,  gp.spect_pen_thickness);
-            axis_pen=new Pen(gp.print_axis_colour,(float)0.2);
-            axis_font=new Font("Verdana",(float)gp.axis_font_height,FontStyle.Regular,GraphicsUnit.Millimeter);
-            title_font=new Font("Verdana",(float)gp.title_font_height,FontStyle.Regular,GraphicsUnit.Millimeter);
-            par_font=new Font("Verdana",(float)gp.par_font_height,FontStyle.Regular,GraphicsUnit.Millimeter);
-            integ_font=new Font("Verdana",(float)gp.integ_font_height,FontStyle.Regular,GraphicsUnit.Millimeter);
-            peak_font=new Font("Verdana",(float)gp.peak_font_height,FontStyle.Regular,GraphicsUnit.Millimeter);
+            gr.PageUnit=unit;
+            spect_pen=new Pen(gp.print_spect_colour,gp.spect_pen_thickness*scale);
+            sim_pen=new Pen(gp.print_sim_colour,  gp.spect_pen_thickness*scale);
+            integ_pen=new Pen(gp.print_integ_colour,  gp.spect_pen_thickness*scale);
+            axis_pen=new Pen(gp.print_axis_colour,(float)0.2*scale);
+            axis_font=new Font("Verdana",(float)gp.axis_font_height*scale,FontStyle.Regular,unit);
+            title_font=new Font("Verdana",(float)gp.title_font_height*scale,FontStyle.Regular,unit);
+            par_font=new Font("Verdana",(float)gp.par_font_height*scale,FontStyle.Regular,unit);
+            integ_font=new Font("Verdana",(float)gp.integ_font_height*scale,FontStyle.Regular,unit);
+            peak_font=new Font("Verdana",(float)gp.peak_font_height*scale,FontStyle.Regular,unit);
             // This converts screen units to page millimetres, for example plot_ysize 180 over
             // dysize 600 gives 0.3.
             double scaley = gp.plot_ysize/gp.dysize;
             double scalex = gp.plot_xsize/gp.dxsize;
             // Only 3D data in YXZ mode takes its axis parameters from F2; everything else,
             // including 1D data, uses a clone of F1.
-            if ((q.data_mode==(int)nmr_data.THREED)  &&  (gp.mode_3D ==(int)thrd_mode.YXZ))  mod_p=(data_par)q_f2.Clone();
+            if ((q.data_mode==(int)modes.MODE_3D)  &&  (gp.mode_3D ==(int)modes_3D.XY))  mod_p=(data_par)q_f2.Clone();
             else mod_p=(data_par)q_f1.Clone();
 
             double y_start;
@@ -419,7 +419,7 @@ namespace SpinWorks {
                     (gp.expt_y_offset-gp.axis_offset)*scaley+y_start,
                     gp.data_array,
 					Threshold,
-                    gp.plot_xsize,gp.plot_ysize,gp.plot_xoffset,gp.plot_yoffset,1,gp,q);
+                    gp.plot_xsize,gp.plot_ysize,gp.plot_xoffset,gp.plot_yoffset,scale,gp,q);
             }
             // The imaginary part is drawn only in SINGLECOMPLEX mode, 300 screen units above the
             // real trace.
@@ -428,21 +428,21 @@ namespace SpinWorks {
                     (gp.expt_y_offset-gp.axis_offset+300)*scaley+y_start,
                     gp.i_data_array,
 					Threshold,
-                    gp.plot_xsize,gp.plot_ysize,gp.plot_xoffset,gp.plot_yoffset,1,gp,q);
+                    gp.plot_xsize,gp.plot_ysize,gp.plot_xoffset,gp.plot_yoffset,scale,gp,q);
             }
             if (gp.plot_simulated && gp.calc_array!=null) {
                 print_util.print_spect(gr,sim_pen,gp.freq1,gp.freq2,gp.calc_scale*scaley,
                     (gp.calc_y_offset-gp.axis_offset)*scaley+y_start,
                     gp.calc_array,
 					Threshold,
-                    gp.plot_xsize,gp.plot_ysize,gp.plot_xoffset,gp.plot_yoffset,1,gp,q);
+                    gp.plot_xsize,gp.plot_ysize,gp.plot_xoffset,gp.plot_yoffset,scale,gp,q);
             }
 			//PlotStacked
             for (int i=0; i<gp.n_traces; i++) {
                 // Traces that are not black get a pen 1.5 times thicker.
-                Pen trace_pen=new Pen(gp.stack_trace[i].print_color,gp.spect_pen_thickness);
+                Pen trace_pen=new Pen(gp.stack_trace[i].print_color,gp.spect_pen_thickness*scale);
                 //make thicker pen if black is not chosen
-                if (gp.stack_trace[i].print_color!=Color.Black) trace_pen.Width=(float)gp.spect_pen_thickness*1.5f;
+                if (gp.stack_trace[i].print_color!=Color.Black) trace_pen.Width=(float)gp.spect_pen_thickness*1.5f*scale;
                 string tmp;
                 if (gp.stack_label_type==0) tmp=string.Format("{0}",i+1);
                 else if (gp.stack_label_type==1) tmp=gp.stack_trace[i].title;
@@ -460,12 +460,12 @@ namespace SpinWorks {
 					NumPoints=Math.Abs((int)((gp.stack_trace[i].offset-gp.freq1)/gp.stack_trace[i].hzperpt)-(int)((gp.stack_trace[i].offset-gp.freq2)/gp.stack_trace[i].hzperpt));
 					if (NumPoints>40000) Threshold=0.10; else Threshold=0.02;
 				}
-		                print_util.print_spect(gr,trace_pen,gp.freq1,gp.freq2,gp.stack_trace[i].yscale*scaley,
-                        (gp.expt_y_offset+gp.stack_y_offset*n_off-gp.axis_offset)*scaley+y_start,
+		                print_util.print_spect(gr,trace_pen,gp.freq1,gp.freq2,gp.stack_trace[i].yscale*scaley*scale,
+                        ((gp.expt_y_offset+gp.stack_y_offset*n_off-gp.axis_offset)*scaley+y_start)*scale,
                         gp.stack_trace[i],
-						Threshold,
-                        gp.stack_x_size_auto?gp.plot_xsize:gp.stack_x_size*scalex,gp.plot_ysize,
-                        gp.plot_xoffset+gp.stack_x_offset*n_off*scaley,gp.plot_yoffset,
+						Threshold*scale,
+                        (gp.stack_x_size_auto?gp.plot_xsize:gp.stack_x_size*scalex)*scale,gp.plot_ysize*scale,
+                        (gp.plot_xoffset+gp.stack_x_offset*n_off*scaley)*scale,gp.plot_yoffset*scale,
                         (string)tmp,
                         gp);
             }
@@ -478,14 +478,14 @@ namespace SpinWorks {
                         gp.data_array,
                         0.03,
                         gp.print_inset_box[i].page_width,gp.print_inset_box[i].page_height,
-                        gp.plot_xoffset+gp.print_inset_box[i].page_x,gp.plot_yoffset+gp.print_inset_box[i].page_y,1,gp,q);
+                        gp.plot_xoffset+gp.print_inset_box[i].page_x,gp.plot_yoffset+gp.print_inset_box[i].page_y,scale,gp,q);
                     if (gp.plot_simulated && gp.calc_array!=null) {
                         print_util.print_spect(gr,sim_pen,gp.print_inset_box[i].freq1,gp.print_inset_box[i].freq2,gp.print_inset_box[i].calc_yscale*scaley,
                             (gp.calc_y_offset-gp.axis_offset)*scaley+y_start,
                             gp.calc_array,
                             0.02,
                             gp.print_inset_box[i].page_width,gp.print_inset_box[i].page_height,
-                            gp.plot_xoffset+gp.print_inset_box[i].page_x,gp.plot_yoffset+gp.print_inset_box[i].page_y,1,gp,q);
+                            gp.plot_xoffset+gp.print_inset_box[i].page_x,gp.plot_yoffset+gp.print_inset_box[i].page_y,scale,gp,q);
                     }
                     if (gp.n_integrals!=0) {
                         // The integral scale is multiplied by the inset magnification so integrals
@@ -493,10 +493,10 @@ namespace SpinWorks {
                         print_util.print_integ(gr,integ_pen,integ_font,gp.print_inset_box[i].freq1,gp.print_inset_box[i].freq2,
                             gp.integ_scale*scaley*(gp.print_inset_box[i].yscale/gp.expt_scale),gp.expt_y_offset*scaley,
                             gp.print_inset_box[i].page_width,gp.print_inset_box[i].page_height,
-                            gp.plot_xoffset+gp.print_inset_box[i].page_x,gp.plot_yoffset+gp.print_inset_box[i].page_y,1,gp,q);
+                            gp.plot_xoffset+gp.print_inset_box[i].page_x,gp.plot_yoffset+gp.print_inset_box[i].page_y,scale,gp,q);
                     }
                     for (int j=0; j<gp.n_traces; j++) {
-                        Pen inset_pen=new Pen(gp.stack_trace[j].print_color,0.1f);
+                        Pen inset_pen=new Pen(gp.stack_trace[j].print_color,0.1f*scale);
                         string inset_label;
                         if (gp.stack_label_type==0) inset_label=string.Format("{0}",j+1);
                         else if (gp.stack_label_type==1) inset_label=gp.stack_trace[j].title;
@@ -505,12 +505,12 @@ namespace SpinWorks {
                         if (gp.stack_trace[j]!=null) {
                             // Inset traces are stacked in reverse order, n_traces-j, with trace 0
                             // furthest up.
-                            print_util.print_spect(gr,inset_pen,gp.print_inset_box[i].freq1,gp.print_inset_box[i].freq2,gp.stack_trace[j].yscale*scaley,
-                                (gp.expt_y_offset+gp.stack_y_offset*(gp.n_traces-j)-gp.axis_offset)*scaley+y_start,
+                            print_util.print_spect(gr,inset_pen,gp.print_inset_box[i].freq1,gp.print_inset_box[i].freq2,gp.stack_trace[j].yscale*scaley*scale,
+                                ((gp.expt_y_offset+gp.stack_y_offset*(gp.n_traces-j)-gp.axis_offset)*scaley+y_start)*scale,
                                 gp.stack_trace[j],
                                 0.0,
-                                gp.print_inset_box[i].page_width,gp.print_inset_box[i].page_height,
-                                gp.plot_xoffset+gp.stack_x_offset*(gp.n_traces-j)*scaley+gp.print_inset_box[i].page_x,gp.plot_yoffset+gp.print_inset_box[i].page_y,
+                                gp.print_inset_box[i].page_width*scale,gp.print_inset_box[i].page_height*scale,
+                                (gp.plot_xoffset+gp.stack_x_offset*(gp.n_traces-j)*scaley+gp.print_inset_box[i].page_x)*scale,(gp.plot_yoffset+gp.print_inset_box[i].page_y)*scale,
                                 inset_label,
                                 gp);
                         }
@@ -518,7 +518,7 @@ namespace SpinWorks {
                     if (gp.plot_axis) {
                         print_util.print_axis(gr,axis_pen,axis_font,gp.print_inset_box[i].freq1,gp.print_inset_box[i].freq2,
                             gp.print_inset_box[i].page_width,gp.print_inset_box[i].page_height,
-                            gp.plot_xoffset+gp.print_inset_box[i].page_x,gp.plot_yoffset+gp.print_inset_box[i].page_y,1,gp,q,mod_p);
+                            gp.plot_xoffset+gp.print_inset_box[i].page_x,gp.plot_yoffset+gp.print_inset_box[i].page_y,scale,gp,q,mod_p);
                     }
                     //the magnification of the inset
                     string scale_label;
@@ -528,32 +528,32 @@ namespace SpinWorks {
                     if (ratio>=10) scale_label=string.Format(num_format,"X {0:F2} ",ratio);
                     else if (ratio<10 && ratio>=1) scale_label=string.Format(num_format,"X {0:F3} ",ratio);
                     else scale_label=string.Format(num_format,"X {0:F4} ",ratio);
-                    gr.DrawString(scale_label,axis_font,Brushes.Black,(float)(gp.plot_xoffset+gp.print_inset_box[i].page_x),(float)(gp.print_inset_box[i].page_y+15.0));
+                    gr.DrawString(scale_label,axis_font,Brushes.Black,(float)((gp.plot_xoffset+gp.print_inset_box[i].page_x)*scale),(float)((gp.print_inset_box[i].page_y+15.0)*scale));
                 }
             }
 
 			//the integrals
             if (gp.n_integrals!=0) {
                 print_util.print_integ(gr,integ_pen,integ_font,gp.freq1,gp.freq2,gp.integ_scale*scaley,gp.expt_y_offset*scaley,
-                    gp.plot_xsize,gp.plot_ysize,gp.plot_xoffset,gp.plot_yoffset,1,gp,q);
+                    gp.plot_xsize,gp.plot_ysize,gp.plot_xoffset,gp.plot_yoffset,scale,gp,q);
             }
 			//The axis
             if (gp.plot_axis) {
                 // Mode 0 gets a frequency axis; mode 3 uses print_fid_axis.
                 if (gp.display_mode==0) {
-                    print_util.print_axis(gr,axis_pen,axis_font,gp.freq1,gp.freq2,gp.plot_xsize,gp.plot_ysize,gp.plot_xoffset,gp.plot_yoffset,1,gp,q,mod_p);
+                    print_util.print_axis(gr,axis_pen,axis_font,gp.freq1,gp.freq2,gp.plot_xsize,gp.plot_ysize,gp.plot_xoffset,gp.plot_yoffset,scale,gp,q,mod_p);
                 } else {
-                    print_util.print_fid_axis(gr,axis_pen,axis_font,gp.freq1,gp.freq2,gp.plot_xsize,gp.plot_ysize,gp.plot_xoffset,gp.plot_yoffset,gp,q);
+                    print_util.print_fid_axis(gr,axis_pen,axis_font,gp.freq1,gp.freq2,gp.plot_xsize*scale,gp.plot_ysize*scale,gp.plot_xoffset*scale,gp.plot_yoffset*scale,gp,q);
                 }
             }
 			//the virtual plot area
-            if (gp.plot_frame)  gr.DrawRectangle(axis_pen,(float)gp.plot_xoffset,(float)gp.plot_yoffset,(float)gp.plot_xsize,(float)gp.plot_ysize);
+            if (gp.plot_frame)  gr.DrawRectangle(axis_pen,(float)gp.plot_xoffset*scale,(float)gp.plot_yoffset*scale,(float)gp.plot_xsize*scale,(float)gp.plot_ysize*scale);
 			//the title
-            if (gp.plot_title_flag) gr.DrawString(String.Format("SpinWorks 4: {0}",gp.plot_title),title_font,Brushes.Black,(float)gp.plot_xoffset+1,(float)(gp.plot_yoffset-gp.title_font_height-1));
+            if (gp.plot_title_flag) gr.DrawString(String.Format("SpinWorks 4: {0}",gp.plot_title),title_font,Brushes.Black,((float)gp.plot_xoffset+1)*scale,(float)(gp.plot_yoffset-gp.title_font_height-1)*scale);
 			//the experimental parameters
-            if (gp.plot_parameters) print_util.print_parameters(gr,par_font,gp.plot_xsize,gp.plot_ysize,gp.plot_xoffset,gp.plot_yoffset,1,gp,q);
+            if (gp.plot_parameters) print_util.print_parameters(gr,par_font,gp.plot_xsize,gp.plot_ysize,gp.plot_xoffset,gp.plot_yoffset,scale,gp,q);
 			//the peak labels
-            if (gp.plot_peak_labels) print_util.print_peaks(gr,spect_pen,peak_font,gp.freq1,gp.freq2,gp.plot_xsize,gp.plot_ysize,gp.plot_xoffset,gp.plot_yoffset,1,gp,q);
+            if (gp.plot_peak_labels) print_util.print_peaks(gr,spect_pen,peak_font,gp.freq1,gp.freq2,gp.plot_xsize,gp.plot_ysize,gp.plot_xoffset,gp.plot_yoffset,scale,gp,q);
 
             spect_pen.Dispose();
             axis_pen.Dispose();
@@ -563,7 +563,7 @@ namespace SpinWorks {
             integ_font.Dispose();
         }
 
-        private void do_print_2D(System.Drawing.Graphics gr) {
+        private void do_print_2D(System.Drawing.Graphics gr, float scale=1, GraphicsUnit unit=GraphicsUnit.Millimeter) {
             Pen axis_pen,spect_pen,pos_pen,neg_pen;
             Font axis_font,title_font,par_font;
             double yoff, xoff, px, py;
@@ -580,61 +580,61 @@ namespace SpinWorks {
 
             px=gp.plot_xsize-xoff;
             py=gp.plot_ysize-yoff;
-            gr.PageUnit=GraphicsUnit.Millimeter;
-            spect_pen=new Pen(Color.Black,gp.spect_pen_thickness);
-            pos_pen=new Pen(Color.Red,  gp.spect_pen_thickness);
-            neg_pen=new Pen(gp.print_spect_colour,  gp.spect_pen_thickness);
-            axis_pen=new Pen(gp.print_axis_colour,(float)0.2);
-            axis_font=new Font("Verdana",(float)gp.axis_font_height,FontStyle.Regular,GraphicsUnit.Millimeter);
-            title_font=new Font("Verdana",(float)gp.title_font_height,FontStyle.Regular,GraphicsUnit.Millimeter);
-            par_font=new Font("Verdana",(float)gp.par_font_height,FontStyle.Regular,GraphicsUnit.Millimeter);
+            gr.PageUnit=unit;
+            spect_pen=new Pen(Color.Black,gp.spect_pen_thickness*scale);
+            pos_pen=new Pen(Color.Red,  gp.spect_pen_thickness*scale);
+            neg_pen=new Pen(gp.print_spect_colour,  gp.spect_pen_thickness*scale);
+            axis_pen=new Pen(gp.print_axis_colour,(float)0.2*scale);
+            axis_font=new Font("Verdana",(float)gp.axis_font_height*scale,FontStyle.Regular,unit);
+            title_font=new Font("Verdana",(float)gp.title_font_height*scale,FontStyle.Regular,unit);
+            par_font=new Font("Verdana",(float)gp.par_font_height*scale,FontStyle.Regular,unit);
 
 			data_par mod_p=new data_par();
-            if ((q.data_mode==(int)nmr_data.THREED)  &&  (gp.mode_3D==(int)thrd_mode.YXZ))  mod_p=(data_par)q_f2.Clone();
+            if ((q.data_mode==(int)modes.MODE_3D)  &&  (gp.mode_3D==(int)modes_3D.XY))  mod_p=(data_par)q_f2.Clone();
             else mod_p=(data_par)q_f1.Clone();
 
 			if (gp.rotate_2D)
-                print_util_2D.print_2D_contour_rotated(gr,spect_pen,pos_pen,px,py,gp.plot_xoffset+xoff,gp.plot_yoffset+yoff,1,gp,q,mod_p);
+                print_util_2D.print_2D_contour_rotated(gr,spect_pen,pos_pen,px,py,gp.plot_xoffset+xoff,gp.plot_yoffset+yoff,scale,gp,q,mod_p);
 			else
-                print_util_2D.print_2D_contour(gr,spect_pen,pos_pen,px,py,gp.plot_xoffset+xoff,gp.plot_yoffset+yoff,1,gp,q,mod_p);
+                print_util_2D.print_2D_contour(gr,spect_pen,pos_pen,px,py,gp.plot_xoffset+xoff,gp.plot_yoffset+yoff,scale,gp,q,mod_p);
 			// In a rotated plot the indirect frequencies go on the x axis and the direct ones on
 			// the y axis.
 			if (gp.rotate_2D) {
-                print_util.print_axis(gr,axis_pen,axis_font,gp.freq1_indirect,gp.freq2_indirect,px,py,gp.plot_xoffset+xoff,gp.plot_yoffset+yoff,1,gp,q,mod_p);
-                print_util_2D.print_y_axis(gr,axis_pen,axis_font,gp.freq1,gp.freq2,px,py,gp.plot_xoffset+xoff,gp.plot_yoffset+yoff,1,gp,q,mod_p);
+                print_util.print_axis(gr,axis_pen,axis_font,gp.freq1_indirect,gp.freq2_indirect,px,py,gp.plot_xoffset+xoff,gp.plot_yoffset+yoff,scale,gp,q,mod_p);
+                print_util_2D.print_y_axis(gr,axis_pen,axis_font,gp.freq1,gp.freq2,px,py,gp.plot_xoffset+xoff,gp.plot_yoffset+yoff,scale,gp,q,mod_p);
 			} else {
-                print_util.print_axis(gr,axis_pen,axis_font,gp.freq1,gp.freq2,px,py,gp.plot_xoffset+xoff,gp.plot_yoffset+yoff,1,gp,q,mod_p);
-                print_util_2D.print_y_axis(gr,axis_pen,axis_font,gp.freq1_indirect,gp.freq2_indirect,px,py,gp.plot_xoffset+xoff,gp.plot_yoffset+yoff,1,gp,q,mod_p);
+                print_util.print_axis(gr,axis_pen,axis_font,gp.freq1,gp.freq2,px,py,gp.plot_xoffset+xoff,gp.plot_yoffset+yoff,scale,gp,q,mod_p);
+                print_util_2D.print_y_axis(gr,axis_pen,axis_font,gp.freq1_indirect,gp.freq2_indirect,px,py,gp.plot_xoffset+xoff,gp.plot_yoffset+yoff,scale,gp,q,mod_p);
             }
 
             if (gp.f2_trace_on) {
                 if (!gp.rotate_2D)
                     print_util_2D.print_spect_f2(gr,neg_pen,gp.freq1,gp.freq2,gp.f2_trace_scale*4.2,gp.f2_trace,.1,px,yoff,
-                        gp.plot_xoffset+xoff,gp.plot_yoffset-gp.trace_offset,1,gp);
+                        gp.plot_xoffset+xoff,gp.plot_yoffset-gp.trace_offset,scale,gp);
                 else
                     print_util_2D.print_spect_f2_rotated(gr,neg_pen,gp.freq1,gp.freq2,gp.f2_trace_scale*4.2,gp.f2_trace,.1,py,xoff,
-                        gp.plot_yoffset+yoff,gp.plot_xoffset-gp.trace_offset,1,gp);
+                        gp.plot_yoffset+yoff,gp.plot_xoffset-gp.trace_offset,scale,gp);
             }
             if (gp.f1_trace_on) {
                 if (!gp.rotate_2D)
                     print_util_2D.print_spect_f1(gr,neg_pen,gp.freq1_indirect,gp.freq2_indirect,gp.f1_trace_scale*4.2,gp.f1_trace,.1,py,xoff,
-                        yoff+gp.plot_yoffset,gp.plot_xoffset-gp.trace_offset,1,gp);
+                        yoff+gp.plot_yoffset,gp.plot_xoffset-gp.trace_offset,scale,gp);
                 else
                     print_util_2D.print_spect_f1_rotated(gr,neg_pen,gp.freq1_indirect,gp.freq2_indirect,gp.f1_trace_scale*4.2,gp.f1_trace,.1,px,yoff,
-                        xoff+gp.plot_xoffset,gp.plot_yoffset-gp.trace_offset,1,gp);
+                        xoff+gp.plot_xoffset,gp.plot_yoffset-gp.trace_offset,scale,gp);
             }
 			//the virtual plot area
-            if (gp.plot_frame)  gr.DrawRectangle(axis_pen,(float)(gp.plot_xoffset+xoff),(float)(gp.plot_yoffset+yoff),(float)px,(float)py);
+            if (gp.plot_frame)  gr.DrawRectangle(axis_pen,(float)(gp.plot_xoffset+xoff)*scale,(float)(gp.plot_yoffset+yoff)*scale,(float)px*scale,(float)py*scale);
 			//the title
-            if (gp.plot_title_flag) gr.DrawString(String.Format("SpinWorks 4: {0}",gp.plot_title),title_font,Brushes.Black,(float)gp.plot_xoffset+1,(float)(gp.plot_yoffset-gp.title_font_height-1));
+            if (gp.plot_title_flag) gr.DrawString(String.Format("SpinWorks 4: {0}",gp.plot_title),title_font,Brushes.Black,((float)gp.plot_xoffset+1)*scale,(float)(gp.plot_yoffset-gp.title_font_height-1)*scale);
 			//the experimental parameters
             if (gp.plot_parameters) {
                 // Right-side parameters start at the contour edge (plot_xoffset+xoff); the default
                 // placement starts at plot_xoffset.
                 if (gp.parameters_right)
-                    print_util_2D.print_parameters_2D_right(gr,par_font,px,py,gp.plot_xoffset+xoff,gp.plot_yoffset,1,gp,q,mod_p);
+                    print_util_2D.print_parameters_2D_right(gr,par_font,px,py,gp.plot_xoffset+xoff,gp.plot_yoffset,scale,gp,q,mod_p);
                 else
-                    print_util_2D.print_parameters_2D(gr,par_font,px,py,gp.plot_xoffset,gp.plot_yoffset,1,gp,q,mod_p);
+                    print_util_2D.print_parameters_2D(gr,par_font,px,py,gp.plot_xoffset,gp.plot_yoffset,scale,gp,q,mod_p);
             }
 		
             spect_pen.Dispose();
@@ -643,6 +643,18 @@ namespace SpinWorks {
             axis_font.Dispose();
             title_font.Dispose();
             par_font.Dispose();
+        }
+
+        /// <summary>
+        /// The pages of do_print_1D and do_print_2D for the metafile exports: the caller has set a
+        /// pixel page, and every size, pen and font is scale times its millimetre value.
+        /// </summary>
+        private void do_print_1D_MF(System.Drawing.Graphics gr, float scale) {
+            do_print_1D(gr,scale,GraphicsUnit.Pixel);
+        }
+
+        private void do_print_2D_MF(System.Drawing.Graphics gr, float scale) {
+            do_print_2D(gr,scale,GraphicsUnit.Pixel);
         }
 
     #endregion  
