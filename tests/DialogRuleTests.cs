@@ -4,10 +4,6 @@ using System.Windows.Forms;
 using SpinWorks;
 using Xunit;
 
-// Windows Forms under Mono is not safe to drive from several test threads at once, and
-// Env.ClosingMessageBoxes closes every modal form that is open, whichever test showed it.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace SW.Tests
 {
     public class DialogRuleTests
