@@ -4,10 +4,6 @@ using System.Windows.Forms;
 using SpinWorks;
 using Xunit;
 
-// Mono's Windows Forms is not safe to drive from two threads at once: a form built here while
-// another class's job shows a message box crashes the run now and then. The classes run in turn.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace SW.Tests
 {
     public class DeconDialogTests
