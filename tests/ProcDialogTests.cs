@@ -4,10 +4,6 @@ using System.Windows.Forms;
 using SpinWorks;
 using Xunit;
 
-// Mono's Windows Forms crashes ("Could not set X locale modifiers") when two test classes open
-// forms or message boxes on different threads at once, so the test classes run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace SW.Tests
 {
     public class ProcDialogTests
