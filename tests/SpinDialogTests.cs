@@ -3,10 +3,6 @@ using System.Windows.Forms;
 using SpinWorks;
 using Xunit;
 
-// Mono's GDI+ is not thread-safe: a form built here while a file test opens a message box on another
-// thread fails with OutOfMemoryException. The test classes therefore run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace SW.Tests
 {
     public class SpinDialogTests
