@@ -849,6 +849,81 @@ namespace SpinWorks
         }
 
         /// <summary>
+        /// Adds a spectrum to the stack as a new trace, as the array processing does.
+        /// </summary>
+        private void add_trace(double[] spectrum)
+        {
+            if (spectrum == null || gp.n_traces >= MAX_TRACES)
+                return;
+            gp.stack_trace[gp.n_traces] = new trace(gp, q);
+            Array.Copy(spectrum, gp.stack_trace[gp.n_traces].data, Math.Min(spectrum.Length, q.SI));
+            gp.n_traces++;
+            DrawingPanel.Invalidate();
+        }
+
+        private void MenuViewCopyExpt_Click(object sender, EventArgs e) { add_trace(gp.data_array); }
+
+        private void MenuViewCopySimulated_Click(object sender, EventArgs e) { add_trace(gp.calc_array); }
+
+        private void MenuViewDeleteTrace_Click(object sender, EventArgs e)
+        {
+            if (gp.n_traces > 0)
+                gp.n_traces--;
+            DrawingPanel.Invalidate();
+        }
+
+        private void MenuViewDeleteTraces_Click(object sender, EventArgs e)
+        {
+            gp.n_traces = 0;
+            DrawingPanel.Invalidate();
+        }
+
+        /// <summary>
+        /// The arithmetic between the spectrum and the simulation works point by point over the
+        /// shorter of the two.
+        /// </summary>
+        private void MenuViewCopySimToExpt_Click(object sender, EventArgs e) { combine(gp.calc_array, gp.data_array, false); }
+
+        private void MenuViewCopyExptToSim_Click(object sender, EventArgs e) { combine(gp.data_array, gp.calc_array, false); }
+
+        private void MenuViewAddSimToExpt_Click(object sender, EventArgs e) { combine(gp.calc_array, gp.data_array, true); }
+
+        private void combine(double[] from, double[] to, bool add)
+        {
+            if (from == null || to == null)
+                return;
+            for (int i = 0; i < Math.Min(from.Length, to.Length); i++)
+                to[i] = add ? to[i] + from[i] : from[i];
+            DrawingPanel.Invalidate();
+        }
+
+        /// <summary>
+        /// Copies the displayed range into a new inset box, shown as a child window over the
+        /// drawing panel; moving or sizing the window places the inset on the printed page.
+        /// </summary>
+        private void MenuViewCopyToInset_Click(object sender, EventArgs e)
+        {
+            if (gp.n_boxes >= MAX_BOXES)
+            {
+                util.show_error(string.Format("At most {0} insets", MAX_BOXES));
+                return;
+            }
+            int n = gp.n_boxes;
+            gp.print_inset_box[n] = new box(gp);
+            gp.print_inset_box[n].freq1 = gp.freq1;
+            gp.print_inset_box[n].freq2 = gp.freq2;
+            inset_window inset = new inset_window(gp, sp, q, q_f1, n);
+            inset.Sized += new EventHandler(inset_sized_event);
+            inset.InsetClosed += new EventHandler(inset_closed_event);
+            inset.SetBounds(DrawingPanel.Left + DrawingPanel.Width / 2, DrawingPanel.Top + 20,
+                DrawingPanel.Width / 3, DrawingPanel.Height / 3);
+            Controls.Add(inset);
+            inset.BringToFront();
+            inset.Show();
+            inset_sized_event(inset, e);
+        }
+
+        /// <summary>
         /// Edits the three regions of interest, in ppm.
         /// </summary>
         private void MenuViewDefineROI_Click(object sender, EventArgs e)

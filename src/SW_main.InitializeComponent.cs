@@ -657,17 +657,25 @@ namespace SpinWorks
             this.MenuROI_Define.Text = "Define...";
             this.MenuROI_Define.Click += new System.EventHandler(this.MenuViewDefineROI_Click);
             this.MenuViewCopyExpt.Text = "Copy Expt to Stack";
+            this.MenuViewCopyExpt.Click += new System.EventHandler(this.MenuViewCopyExpt_Click);
             this.MenuViewCopySimulated.Text = "Copy Simulated to Stack";
+            this.MenuViewCopySimulated.Click += new System.EventHandler(this.MenuViewCopySimulated_Click);
             this.MenuViewAddSimToStack.Text = "Add Sim to Stack";
             this.MenuViewCopyExNoToStack.Text = "Copy ExNo to Stack";
             this.MenuViewDeleteTrace.Text = "Delete Trace";
+            this.MenuViewDeleteTrace.Click += new System.EventHandler(this.MenuViewDeleteTrace_Click);
             this.MenuViewDeleteTraces.Text = "Delete Traces";
+            this.MenuViewDeleteTraces.Click += new System.EventHandler(this.MenuViewDeleteTraces_Click);
             this.MenuViewStackProperties.Text = "Stack Properties...";
             this.MenuViewStackProperties.Click += new System.EventHandler(this.MenuViewStackProperties_Click);
             this.MenuViewCopyToInset.Text = "Copy to Inset";
+            this.MenuViewCopyToInset.Click += new System.EventHandler(this.MenuViewCopyToInset_Click);
             this.MenuViewCopySimToExpt.Text = "Copy Sim to Expt";
+            this.MenuViewCopySimToExpt.Click += new System.EventHandler(this.MenuViewCopySimToExpt_Click);
             this.MenuViewCopyExptToSim.Text = "Copy Expt to Sim";
+            this.MenuViewCopyExptToSim.Click += new System.EventHandler(this.MenuViewCopyExptToSim_Click);
             this.MenuViewAddSimToExpt.Text = "Add Sim to Expt";
+            this.MenuViewAddSimToExpt.Click += new System.EventHandler(this.MenuViewAddSimToExpt_Click);
             this.MenuViewOverlay2D.Text = "Overlay 2D";
             this.MenuViewOverlay2D.Click += new System.EventHandler(this.MenuViewOverlay2D_Click);
             this.MenuViewDual_2D_SubMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
