@@ -482,6 +482,8 @@ namespace SpinWorks
 					StatusStripLabel2.Text = "Unknown Command";
 					StatusStrip.Refresh();
 				}
+				// The toolbar shows the typed LB and GB, as Process reads them from there.
+				update_toolbar();
 			}
 		}
 

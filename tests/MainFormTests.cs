@@ -1,0 +1,220 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using SpinWorks;
+using Xunit;
+
+namespace SW.Tests
+{
+    /// <summary>
+    /// The main form as the program starts it, driven through its own handlers (private ones through
+    /// reflection) on a Bruker 1D data set of two lines, 1000 Hz (amplitude 2) and -1500 Hz
+    /// (amplitude 1) from the 400 MHz carrier. Message boxes the handlers open are closed and counted.
+    /// </summary>
+    public class MainFormTests : IDisposable
+    {
+        const double Big = 1000.0, Small = -1500.0;
+        readonly string cwd = Environment.CurrentDirectory, dir;
+        readonly SW_main form;
+        int shown;  // message boxes
+
+        public MainFormTests()
+        {
+            dir = Env.Setup();
+            // With no stored settings the scratch folder is "C:" + sep + "Temp", under Mono a path
+            // relative to the working folder; it exists there, so the start asks nothing.
+            Directory.CreateDirectory(Path.Combine(dir, "C:", "Temp"));
+            Environment.CurrentDirectory = dir;
+            form = new SW_main(new string[0]);
+        }
+
+        /// <summary>
+        /// Disposed, not closed: closing asks to confirm and stores the settings and recent files in
+        /// the user's registry.
+        /// </summary>
+        public void Dispose()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+            form.Dispose();
+            Environment.CurrentDirectory = cwd;
+        }
+
+        global_par gp { get { return SW_main.gp; } }
+        data_par q { get { return form.q; } }
+        int Index(double f) { return util.freq_to_index(f, q); }
+
+        void Call(object target, string name, params object[] args)
+        {
+            MethodInfo m = target.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance);
+            shown += Env.ClosingMessageBoxes(() => m.Invoke(target, args));
+        }
+
+        void Click(string handler) { Call(form, handler, form, EventArgs.Empty); }
+
+        /// <summary>A button of the open dialog of type T.</summary>
+        void Press<T>(string handler) where T : Form
+        {
+            T dlg = Application.OpenForms.OfType<T>().Single();
+            Call(dlg, handler, dlg, EventArgs.Empty);
+        }
+
+        static T Control<T>(Form dlg, string name)
+        {
+            return (T)dlg.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
+        }
+
+        /// <summary>A left click on the spectrum at frequency f (Hz).</summary>
+        void ClickAt(double f)
+        {
+            int x = (int)Math.Round((gp.freq1 - f) / gp.hzperpix);
+            Call(form, "DrawingPanel_MouseUp", form, new MouseEventArgs(MouseButtons.Left, 1, x, 100, 0));
+        }
+
+        double Absorption(double f)  // real part over magnitude at the line
+        {
+            int k = Index(f);
+            return gp.data_array[k] / Math.Sqrt(gp.data_array[k] * gp.data_array[k] + gp.i_data_array[k] * gp.i_data_array[k]);
+        }
+
+        /// <summary>
+        /// Writes the data set (phase error phi degrees, an offset under the spectrum from the first
+        /// point), opens it through OpenSelectedFile and processes it with the Process button.
+        /// </summary>
+        void OpenAndProcess(double phi = 0.0, double offset = 0.0)
+        {
+            const int td = 4096;
+            string exp = Path.Combine(dir, "1");
+            Directory.CreateDirectory(Path.Combine(exp, "pdata", "1"));
+            Env.WritePars(Path.Combine(exp, "acqus"), "TD", td.ToString(), "SW", "20.0", "SFO1", "400.0",
+                "AQ_mod", "3", "BYTORDA", "0", "DECIM", "1", "DTYPA", "0");
+            Env.WritePars(Path.Combine(exp, "pdata", "1", "procs"), "SI", "4096", "SF", "400.0",
+                "WDW", "1", "LB", "1.0", "PH_mod", "0");
+            var fid = new double[td];
+            for (int k = 0; k < td / 2; k++)
+                foreach (double nu in new[] { Big, Small })
+                {
+                    double t = k / 8000.0, a = (nu == Big ? 2e5 : 1e5) * Math.Exp(-t * 10.0);
+                    double w = 2 * Math.PI * nu * t + phi * Math.PI / 180;
+                    fid[2 * k] += a * Math.Cos(w);
+                    fid[2 * k + 1] += a * Math.Sin(w);
+                }
+            fid[0] += offset;
+            Env.WriteInts(Path.Combine(exp, "fid"), fid);
+            Call(form, "OpenSelectedFile", Path.Combine(exp, "fid"));
+            Assert.Equal(td, q.TD);
+            Assert.Equal(3, gp.display_mode);  // the FID
+            Click("ProcessButton_Click");
+        }
+
+        [Fact]
+        public void Form_starts_with_its_menus()
+        {
+            var menus = form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().ToList();
+            Assert.Equal(new[] { "File", "Edit", "View", "Options", "Spin System", "Simulation", "Processing", "Peak Pick", "Help" },
+                menus.Select(m => m.Text.Replace("&", "")));
+            Assert.All(menus, m => Assert.NotEmpty(m.DropDownItems));
+            Assert.Equal(0, shown);
+        }
+
+        [Fact]
+        public void Opened_and_processed_data_set_has_its_lines_at_their_frequencies()
+        {
+            OpenAndProcess();
+            Assert.Equal(0, gp.display_mode);
+            Assert.Equal(Index(Big), Env.MaxIndex(gp.data_array, q.SI));
+            Assert.Equal(0.5, gp.data_array[Index(Small)] / gp.data_array[Index(Big)], 2);
+            Assert.Equal(0, shown);
+        }
+
+        [Fact]
+        public void Phase_dialog_applies_the_phase_that_puts_the_lines_in_absorption()
+        {
+            OpenAndProcess(phi: 60.0);
+            Assert.Equal(0.5, Absorption(Big), 2);  // cos 60
+            Click("PhaseButton_Click");
+            Control<NumericUpDown>(Application.OpenForms.OfType<PhaseDialog>().Single(), "Ph0NumericUpDown").Value = -60;
+            Assert.True(gp.phase_mode);
+            Press<PhaseDialog>("button_Apply_Click");
+            Assert.False(gp.phase_mode);
+            Assert.Equal(-60.0, q.PHC0, 6);
+            Assert.Equal(1.0, Absorption(Big), 3);
+            Assert.Equal(1.0, Absorption(Small), 3);
+        }
+
+        [Fact]
+        public void Baseline_points_set_with_the_mouse_and_a_polynomial_remove_an_offset()
+        {
+            OpenAndProcess(offset: 1e7);
+            Func<double> level = () => Enumerable.Range(Index(3000), Index(2000) - Index(3000)).Average(i => gp.data_array[i]);
+            double before = level();
+            Assert.True(before > 0.02 * gp.data_max);
+            Click("BL_PointButton_Click");
+            foreach (double f in new[] { 3500.0, 2500.0, 2000.0, 0.0, -500.0, -2500.0, -3500.0 }) ClickAt(f);
+            Click("BL_PointButton_Click");
+            Assert.Equal(7, gp.n_bl_pts);
+            Click("MenuProcessingABS_LS_Click");
+            Assert.True(Math.Abs(level()) < 0.01 * before);
+            Assert.Equal(0, shown);
+        }
+
+        [Fact]
+        public void Peak_picking_finds_both_lines()
+        {
+            OpenAndProcess();
+            Click("MenuPeakPickPP_Click");
+            Assert.Equal(1, shown);  // the count found
+            Assert.Equal(2, gp.n_peaks);
+            Assert.Equal(new[] { Index(Big), Index(Small) }, gp.peaks.Take(2).Select(pk => Index(pk.freq)).OrderBy(i => i));
+        }
+
+        [Fact]
+        public void Integral_regions_set_with_the_mouse_measure_the_lines_and_are_stored()
+        {
+            OpenAndProcess();
+            Click("IntegrateButton_Click");
+            foreach (double f in new[] { Big + 100, Big - 100, Small + 100, Small - 100 }) ClickAt(f);
+            Call(form, "DrawingPanel_Paint", form, null);  // the integrals are measured as they are drawn
+            Assert.Equal(2, gp.n_integrals);
+            Assert.Equal(2.0, gp.integrals[0].value / gp.integrals[1].value, 2);
+            double start = gp.integrals[0].start;
+            Press<IntegDialog>("integ_close_Click");  // leaves integration mode and stores the regions
+            Assert.False(gp.integ_mode);
+            Click("IntegrateButton_Click");
+            Press<IntegDialog>("integ_delete_all_Click");
+            Press<IntegDialog>("integ_read_Click");
+            Assert.Equal(2, gp.n_integrals);
+            Assert.Equal(start, gp.integrals[0].start, 2);
+            Assert.Equal(0, shown);
+        }
+
+        [Fact]
+        public void Processed_data_saved_are_read_back()
+        {
+            OpenAndProcess();
+            double[] saved = gp.data_array.Take(q.SI).ToArray();
+            Click("MenuFileSaveProcessed_Click");
+            Assert.True(File.Exists(q.data_folder + "spectrum.dx"));
+            Array.Clear(gp.data_array, 0, q.SI);
+            Click("MenuFileReadProcessed_Click");
+            Assert.Equal(saved, gp.data_array.Take(q.SI));
+            Assert.Equal(0, shown);
+        }
+
+        [Fact]
+        public void Typed_commands_set_the_line_broadening_and_process()
+        {
+            OpenAndProcess();
+            Click("MenuViewCommandLine_Click");
+            foreach (string command in new[] { "lb 20", "proc" })
+            {
+                Control<TextBox>(Application.OpenForms.OfType<CommandLine>().Single(), "CommandLineTB").Text = command;
+                Press<CommandLine>("EnterButton_Click");
+            }
+            Assert.Equal(20.0, q.LB);
+            Assert.Equal(Index(Big), Env.MaxIndex(gp.data_array, q.SI));
+            Assert.Equal(0, shown);
+        }
+    }
+}
