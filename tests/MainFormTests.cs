@@ -60,7 +60,7 @@ namespace SW.Tests
             Call(dlg, handler, dlg, EventArgs.Empty);
         }
 
-        static T Control<T>(Form dlg, string name)
+        static T Member<T>(Form dlg, string name)
         {
             return (T)dlg.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
         }
@@ -134,7 +134,7 @@ namespace SW.Tests
             OpenAndProcess(phi: 60.0);
             Assert.Equal(0.5, Absorption(Big), 2);  // cos 60
             Click("PhaseButton_Click");
-            Control<NumericUpDown>(Application.OpenForms.OfType<PhaseDialog>().Single(), "Ph0NumericUpDown").Value = -60;
+            Member<NumericUpDown>(Application.OpenForms.OfType<PhaseDialog>().Single(), "Ph0NumericUpDown").Value = -60;
             Assert.True(gp.phase_mode);
             Press<PhaseDialog>("button_Apply_Click");
             Assert.False(gp.phase_mode);
@@ -209,7 +209,7 @@ namespace SW.Tests
             Click("MenuViewCommandLine_Click");
             foreach (string command in new[] { "lb 20", "proc" })
             {
-                Control<TextBox>(Application.OpenForms.OfType<CommandLine>().Single(), "CommandLineTB").Text = command;
+                Member<TextBox>(Application.OpenForms.OfType<CommandLine>().Single(), "CommandLineTB").Text = command;
                 Press<CommandLine>("EnterButton_Click");
             }
             Assert.Equal(20.0, q.LB);
