@@ -1243,13 +1243,13 @@ namespace SpinWorks
             this.WS6_Button,
             this.WS7_Button});
             this.ToolStrip.Name = "ToolStrip";
+            this.ToolStrip.CanOverflow = false;
             this.newToolStripButton.Text = "New";
             this.openToolStripButton.Text = "Open";
             this.openToolStripButton.Click += new System.EventHandler(this.MenuFileOpen_Click);
             this.saveToolStripButton.Text = "Save";
             this.saveToolStripButton.Click += new System.EventHandler(this.MenuFileSaveProcessed_Click);
             this.printToolStripButton.Text = "Print";
-            this.printToolStripButton.Click += new System.EventHandler(this.MenuFilePrint_Click);
             this.printToolStripButton.Click += new System.EventHandler(this.MenuFilePrint_Click);
             this.cutToolStripButton.Text = "Cut";
             this.copyToolStripButton.Text = "Copy";
