@@ -373,7 +373,9 @@ namespace SpinWorks
             catch (Exception) { return; }
             string folder = fi.DirectoryName + sep;
             string ext = fi.Extension.ToLowerInvariant();
-            if (File.Exists(folder + "acqus"))
+            if (ext == ".dx" || ext == ".jdx")
+            { q.data_type = 4; q.data_mode = 0; }
+            else if (File.Exists(folder + "acqus"))
             {
                 if (fi.Name == "ser" || fi.Name == "2D_rr")
                 { q.data_type = 0; q.data_mode = File.Exists(folder + "acqu3s") ? 2 : 1; }
@@ -393,8 +395,6 @@ namespace SpinWorks
                 if (jdf_util.get_jdf_pars(FileName, gp, new data_par(), new data_par(), hd, new data_par()) > 0)
                 { q.data_type = 2; q.data_mode = hd.data_mode; }
             }
-            else if (ext == ".dx" || ext == ".jdx")
-            { q.data_type = 4; q.data_mode = 0; }
             else if (ext == ".tnt")
             { q.data_type = 3; q.data_mode = 0; }
             else
@@ -647,13 +647,13 @@ namespace SpinWorks
 
         private void integ_scale_up_event(object sender, EventArgs e)
         {
-            gp.integ_scale *= 1.2;
+            gp.integ_scale *= 2.0;
             DrawingPanel.Invalidate();
         }
 
         private void integ_scale_down_event(object sender, EventArgs e)
         {
-            gp.integ_scale /= 1.2;
+            gp.integ_scale /= 2.0;
             DrawingPanel.Invalidate();
         }
 
@@ -849,21 +849,23 @@ namespace SpinWorks
         }
 
         /// <summary>
-        /// Adds a spectrum to the stack as a new trace, as the array processing does.
+        /// Adds a spectrum to the stack as a new trace at the given vertical scale, as the array
+        /// processing does.
         /// </summary>
-        private void add_trace(double[] spectrum)
+        private void add_trace(double[] spectrum, double yscale)
         {
             if (spectrum == null || gp.n_traces >= MAX_TRACES)
                 return;
             gp.stack_trace[gp.n_traces] = new trace(gp, q);
+            gp.stack_trace[gp.n_traces].yscale = yscale;
             Array.Copy(spectrum, gp.stack_trace[gp.n_traces].data, Math.Min(spectrum.Length, q.SI));
             gp.n_traces++;
             DrawingPanel.Invalidate();
         }
 
-        private void MenuViewCopyExpt_Click(object sender, EventArgs e) { add_trace(gp.data_array); }
+        private void MenuViewCopyExpt_Click(object sender, EventArgs e) { add_trace(gp.data_array, gp.expt_scale); }
 
-        private void MenuViewCopySimulated_Click(object sender, EventArgs e) { add_trace(gp.calc_array); }
+        private void MenuViewCopySimulated_Click(object sender, EventArgs e) { add_trace(gp.calc_array, gp.calc_scale); }
 
         private void MenuViewDeleteTrace_Click(object sender, EventArgs e)
         {
@@ -884,7 +886,15 @@ namespace SpinWorks
         /// </summary>
         private void MenuViewCopySimToExpt_Click(object sender, EventArgs e) { combine(gp.calc_array, gp.data_array, false); }
 
-        private void MenuViewCopyExptToSim_Click(object sender, EventArgs e) { combine(gp.data_array, gp.calc_array, false); }
+        private void MenuViewCopyExptToSim_Click(object sender, EventArgs e)
+        {
+            if (gp.calc_array == null && gp.data_array != null)
+            {
+                util.alloc_calc(gp, p, q);
+                gp.calc_scale = gp.expt_scale;
+            }
+            combine(gp.data_array, gp.calc_array, false);
+        }
 
         private void MenuViewAddSimToExpt_Click(object sender, EventArgs e) { combine(gp.calc_array, gp.data_array, true); }
 

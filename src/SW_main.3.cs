@@ -373,7 +373,8 @@ namespace SpinWorks {
         }
 
         /// <summary>
-        /// Draws the 1D page in millimetres. Later calls draw over earlier ones: spectra, stacked
+        /// Draws the 1D page in the given page unit (millimetres unless the caller gives another),
+        /// pens and fonts times scale. Later calls draw over earlier ones: spectra, stacked
         /// traces, insets, integrals, axis, frame, title, parameters, peak labels.
         /// </summary>
         private void do_print_1D(System.Drawing.Graphics gr, float scale=1, GraphicsUnit unit=GraphicsUnit.Millimeter) {
@@ -390,11 +391,11 @@ namespace SpinWorks {
             par_font=new Font("Verdana",(float)gp.par_font_height*scale,FontStyle.Regular,unit);
             integ_font=new Font("Verdana",(float)gp.integ_font_height*scale,FontStyle.Regular,unit);
             peak_font=new Font("Verdana",(float)gp.peak_font_height*scale,FontStyle.Regular,unit);
-            // This converts screen units to page millimetres, for example plot_ysize 180 over
+            // This converts screen units to page units, for example plot_ysize 180 over
             // dysize 600 gives 0.3.
             double scaley = gp.plot_ysize/gp.dysize;
             double scalex = gp.plot_xsize/gp.dxsize;
-            // Only 3D data in YXZ mode takes its axis parameters from F2; everything else,
+            // Only 3D data in XY mode takes its axis parameters from F2; everything else,
             // including 1D data, uses a clone of F1.
             if ((q.data_mode==(int)modes.MODE_3D)  &&  (gp.mode_3D ==(int)modes_3D.XY))  mod_p=(data_par)q_f2.Clone();
             else mod_p=(data_par)q_f1.Clone();

@@ -157,7 +157,7 @@ namespace SpinWorks
 
         /// <summary>
         /// RMS noise about the mean in the two end windows of n/32 points, the windows that
-        /// auto_phase.baseline_thresh uses (moved n/32 inward in QUAD_MODE).
+        /// auto_phase.baseline_thresh uses (moved n/32 inward for det_modes.SIM).
         /// </summary>
         public static double noise(double[] data, int n, int aq_mode)
         {

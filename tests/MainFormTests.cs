@@ -178,6 +178,9 @@ namespace SW.Tests
             Call(form, "DrawingPanel_Paint", form, null);  // the integrals are measured as they are drawn
             Assert.Equal(2, gp.n_integrals);
             Assert.Equal(2.0, gp.integrals[0].value / gp.integrals[1].value, 2);
+            double scale = gp.integ_scale;
+            Press<IntegDialog>("integ_scale_up_Click");
+            Assert.Equal(2 * scale, gp.integ_scale);
             double start = gp.integrals[0].start;
             Press<IntegDialog>("integ_close_Click");  // leaves integration mode and stores the regions
             Assert.False(gp.integ_mode);
@@ -199,6 +202,9 @@ namespace SW.Tests
             Array.Clear(gp.data_array, 0, q.SI);
             Click("MenuFileReadProcessed_Click");
             Assert.Equal(saved, gp.data_array.Take(q.SI));
+            Call(form, "OpenSelectedFile", q.data_folder + "spectrum.dx");  // JCAMP-DX beside acqus
+            Assert.Equal(4, q.data_type);
+            Assert.Equal(Index(Big), Env.MaxIndex(gp.data_array, q.SI));
             Assert.Equal(0, shown);
         }
 
