@@ -113,6 +113,7 @@ namespace SpinWorks
 			Cursor = Cursors.Default;
 			gp.cursor_flag = 0;
 			gp.display_mode = 3;
+			set1D();
 			DrawingPanel.Invalidate();
 		}
 		private void MenuFileReadSimpsonSpectrum_Click(object sender, System.EventArgs e)

@@ -207,6 +207,7 @@ namespace SpinWorks
 		private void FileOpenTECMAG_1D(string FileName)
 		{
 			q.data_path = FileName;
+			q.data_folder = new FileInfo(FileName).DirectoryName + sep;
 
 			// Buffers are freed and reallocated before the file is read, so a failed read leaves
 			// the old data gone.
@@ -333,6 +334,7 @@ namespace SpinWorks
 			util.hscale(gp);
 			util.rescale(gp, q);
 			gp.expt_scale = gp.dysize * 0.8 / gp.data_max;
+			gp.display_mode = 0;
 
 			set1D();
 

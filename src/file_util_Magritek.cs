@@ -243,7 +243,8 @@ namespace SpinWorks
                          util.show_and_log("get_par(): " + line, e.Message);
                      } 
                 }
-                // end of this line in the parameter file, set up some post processing details
+            }
+                // after the last line of the parameter file, set up some post processing details
 
                  if (nrSteps == 0)
                 {
@@ -308,7 +309,6 @@ namespace SpinWorks
                     // Indirect size is doubled to make room for complex points after processing.
                     q_f1.SI = q_f1.TD * 2;
                 }
-            }           
             infile.Close();
             return true;
         }

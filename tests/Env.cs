@@ -46,21 +46,60 @@ namespace SW.Tests
         }
 
         /// <summary>
-        /// Runs the job; each message box it opens is closed at once. Returns how many were shown.
+        /// A Bruker States data set (ser, acqus, acqu2s, pdata/1) in dir of one cross peak at nu2 (F2)
+        /// and nu1 (F1) Hz from the carriers, each increment padded to a 1024-byte block.
         /// </summary>
-        public static int ClosingMessageBoxes(Action job)
+        public static string WriteBruker2D(string dir, double nu2, double nu1)
+        {
+            Directory.CreateDirectory(Path.Combine(dir, "pdata", "1"));
+            foreach (string name in new[] { "proc", "procs", "proc2", "proc2s" })
+                WritePars(Path.Combine(dir, "pdata", "1", name), "SI", name.StartsWith("proc2") ? "64" : "128", "SF", "500.0", "WDW", "0", "PH_mod", "1", "MC2", "3");
+            WritePars(Path.Combine(dir, "acqus"), "TD", "128", "SW", "10.0", "SFO1", "500.0", "AQ_mod", "3", "BYTORDA", "0");
+            WritePars(Path.Combine(dir, "acqu2s"), "TD", "64", "SW", "10.0", "SFO1", "500.0", "FnMODE", "4");
+            double sw = 5000.0;
+            var ser = new double[64 * 256];
+            for (int k = 0; k < 32; k++)
+                for (int j = 0; j < 64; j++)
+                {
+                    double t1 = k / sw, t2 = j / sw, a = 1e5 * Math.Exp(-300 * t1 - 400 * t2);
+                    double c1 = Math.Cos(2 * Math.PI * nu1 * t1), s1 = Math.Sin(2 * Math.PI * nu1 * t1);
+                    double c2 = Math.Cos(2 * Math.PI * nu2 * t2), s2 = Math.Sin(2 * Math.PI * nu2 * t2);
+                    ser[2 * k * 256 + 2 * j] = a * c1 * c2;
+                    ser[2 * k * 256 + 2 * j + 1] = a * c1 * s2;
+                    ser[(2 * k + 1) * 256 + 2 * j] = a * s1 * c2;
+                    ser[(2 * k + 1) * 256 + 2 * j + 1] = a * s1 * s2;
+                }
+            WriteInts(Path.Combine(dir, "ser"), ser);
+            return dir;
+        }
+
+        /// <summary>
+        /// Runs the job; each message box it opens is closed at once, and a file dialog is answered
+        /// with file when one is given. Returns how many message boxes were shown.
+        /// </summary>
+        public static int ClosingMessageBoxes(Action job, string file = null)
         {
             int shown = 0;
             var timer = new Timer { Interval = 20 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                    if (f.Modal) { shown++; f.Close(); }
+                {
+                    // Mono's file dialog: its file name is the one box that takes typing.
+                    ComboBox name = file == null ? null : Controls(f).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                    if (f.Modal && name != null) { name.Text = file; Controls(f).OfType<Button>().First(b => b.Text == "Open").PerformClick(); }
+                    else if (f.Modal) { shown++; f.Close(); }
+                }
             };
             timer.Start();
             try { job(); }
             finally { timer.Stop(); timer.Dispose(); }
             return shown;
+        }
+
+        static IEnumerable<Control> Controls(Control c)
+        {
+            return new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(Controls));
         }
 
         public static int MaxIndex(double[] a, int n)

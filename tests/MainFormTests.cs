@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -204,6 +205,25 @@ namespace SW.Tests
             Assert.Equal(saved, gp.data_array.Take(q.SI));
             Call(form, "OpenSelectedFile", q.data_folder + "spectrum.dx");  // JCAMP-DX beside acqus
             Assert.Equal(4, q.data_type);
+            Assert.Equal(Index(Big), Env.MaxIndex(gp.data_array, q.SI));
+            Assert.Equal(0, shown);
+        }
+
+        [Fact]
+        public void A_SIMPSON_fid_read_after_a_2D_data_set_is_processed_as_1D()
+        {
+            string ser = Path.Combine(Env.WriteBruker2D(Directory.CreateDirectory(Path.Combine(dir, "2D")).FullName, 976.5625, -781.25), "ser");
+            Call(form, "OpenSelectedFile", ser);
+            Assert.Equal(1, q.data_mode);
+            string fid = Path.Combine(dir, "line.fid");  // the reader takes the first column as imaginary
+            File.WriteAllLines(fid, new[] { "SIMP", "NP=1024", "SW=8000", "TYPE=FID", "DATA" }
+                .Concat(Enumerable.Range(0, 1024).Select(k => new { w = 2 * Math.PI * Big * k / 8000.0, a = Math.Exp(-k / 200.0) })
+                    .Select(z => string.Format(CultureInfo.InvariantCulture, "{0} {1}", z.a * Math.Sin(z.w), z.a * Math.Cos(z.w))))
+                .Concat(new[] { "END" }));
+            MethodInfo read = form.GetType().GetMethod("MenuFileReadSimpsonFID_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+            shown += Env.ClosingMessageBoxes(() => read.Invoke(form, new object[] { form, EventArgs.Empty }), fid);
+            Assert.Equal(0, q.data_mode);
+            Click("ProcessButton_Click");
             Assert.Equal(Index(Big), Env.MaxIndex(gp.data_array, q.SI));
             Assert.Equal(0, shown);
         }

@@ -8,36 +8,10 @@ namespace SW.Tests
 {
     public class Proc2DTests
     {
-        /// <summary>
-        /// A Bruker States data set (ser, acqus, acqu2s) of one cross peak at nu2 (F2) and nu1
-        /// (F1) Hz from the carriers, each increment padded to a 1024-byte block.
-        /// </summary>
-        static string DataSet2D(double nu2, double nu1)
-        {
-            string dir = Env.Setup();
-            Env.WritePars(Path.Combine(dir, "acqus"), "TD", "128", "SW", "10.0", "SFO1", "500.0", "AQ_mod", "3", "BYTORDA", "0");
-            Env.WritePars(Path.Combine(dir, "acqu2s"), "TD", "64", "SW", "10.0", "SFO1", "500.0", "FnMODE", "4");
-            double sw = 5000.0;
-            var ser = new double[64 * 256];
-            for (int k = 0; k < 32; k++)
-                for (int j = 0; j < 64; j++)
-                {
-                    double t1 = k / sw, t2 = j / sw, a = 1e5 * Math.Exp(-300 * t1 - 400 * t2);
-                    double c1 = Math.Cos(2 * Math.PI * nu1 * t1), s1 = Math.Sin(2 * Math.PI * nu1 * t1);
-                    double c2 = Math.Cos(2 * Math.PI * nu2 * t2), s2 = Math.Sin(2 * Math.PI * nu2 * t2);
-                    ser[2 * k * 256 + 2 * j] = a * c1 * c2;
-                    ser[2 * k * 256 + 2 * j + 1] = a * c1 * s2;
-                    ser[(2 * k + 1) * 256 + 2 * j] = a * s1 * c2;
-                    ser[(2 * k + 1) * 256 + 2 * j + 1] = a * s1 * s2;
-                }
-            Env.WriteInts(Path.Combine(dir, "ser"), ser);
-            return dir;
-        }
-
         [Fact]
         public void Bruker_2D_rows_and_columns_put_the_cross_peak_in_place()
         {
-            string dir = DataSet2D(976.5625, -781.25);
+            string dir = Env.WriteBruker2D(Env.Setup(), 976.5625, -781.25);
             var gp = SW_main.gp;
             data_par p = new data_par(), q = new data_par(), p_f1 = new data_par(), q_f1 = new data_par();
             Assert.True(file_util.get_par(Path.Combine(dir, "acqus"), p, q, gp));
