@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace SpinWorks
@@ -1133,6 +1134,43 @@ namespace SpinWorks
                 return;
             }
             show_beside(ws[n].gp, ws[n].q, ws[n].q_f1, ws[n].pos_level, ws[n].neg_level);
+        }
+
+        private void WS_Button_Click(object sender, EventArgs e)
+        {
+            switch_ws(Array.IndexOf(new object[] { WS1_Button, WS2_Button, WS3_Button, WS4_Button, WS5_Button, WS6_Button, WS7_Button }, sender));
+        }
+
+        private void ToolBarWorkSpace_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (!toolbar_updating) switch_ws(ToolBarWorkSpace.SelectedIndex);
+        }
+
+        /// <summary>
+        /// The live parameters, data and tables are kept in ws[active_ws]; then ws[n]'s objects and
+        /// copied tables are brought back into the live ones, which dialogs and other objects go on
+        /// holding. A workspace not used yet holds what the program started with, so it starts empty.
+        /// </summary>
+        private void switch_ws(int n)
+        {
+            bool has_data = ws[active_ws].has_data;
+            ws[active_ws] = new WorkSpace(gp, p, q, p_f1, q_f1, sp);
+            ws[active_ws].has_data = has_data;
+            active_ws = n;
+            WorkSpace w = ws[n];
+            object[] from = { w.gp, w.p, w.q, w.p_f1, w.q_f1, w.sp }, to = { gp, p, q, p_f1, q_f1, sp };
+            for (int i = 0; i < to.Length; i++)
+                foreach (FieldInfo f in to[i].GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                    f.SetValue(to[i], f.GetValue(from[i]));
+            Array.Copy(w.pos_level, gp.pos_level, w.pos_level.Length);
+            Array.Copy(w.neg_level, gp.neg_level, w.neg_level.Length);
+            Array.Copy(w.peaks, gp.peaks, w.peaks.Length);
+            Array.Copy(w.integrals, gp.integrals, w.integrals.Length);
+            Array.Copy(w.stack_trace, gp.stack_trace, w.stack_trace.Length);
+            Array.Copy(w.print_inset_box, gp.print_inset_box, w.print_inset_box.Length);
+            SW_main_Resize();  // the panel's size, not the one the workspace was kept with
+            update_toolbar();
+            redraw_view();
         }
 
         /// <summary>

@@ -452,11 +452,6 @@ public partial class SW_main : System.Windows.Forms.Form
         q_f2 = new data_par();
         p_f1 = new data_par();
         q_f1 = new data_par();
-        ws = new WorkSpace[7];
-        for (i=0; i<7; i++) {
-            ws[i] = new WorkSpace(gp, p, q, p_f1, q_f1, sp);
-            ws[i].has_data = false;
-            }
         // InitializeComponent must run before the bitmap and Graphics are sized from DrawingPanel.
         InitializeComponent();
         this.Text = version;
@@ -533,6 +528,12 @@ public partial class SW_main : System.Windows.Forms.Form
         else if (window_height < 0 || window_width < 0)
             WindowState = FormWindowState.Maximized;
         this.SW_main_Resize();
+        // Taken once the settings are loaded, so a workspace not used yet starts as the program does.
+        ws = new WorkSpace[7];
+        for (i=0; i<7; i++) {
+            ws[i] = new WorkSpace(gp, p, q, p_f1, q_f1, sp);
+            ws[i].has_data = false;
+            }
         // Only the first command-line argument is opened.
         if (args.Length > 0) {
             OpenFromCommandLine(args[0]);

@@ -1285,17 +1285,25 @@ namespace SpinWorks
             this.ToolBarWorkSpace.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.ToolBarWorkSpace.Items.AddRange(new object[] { "WS 1", "WS 2", "WS 3", "WS 4", "WS 5", "WS 6", "WS 7" });
             this.ToolBarWorkSpace.Size = new System.Drawing.Size(60, 25);
+            this.ToolBarWorkSpace.SelectedIndexChanged += new System.EventHandler(this.ToolBarWorkSpace_SelectedIndexChanged);
             this.toolStripPlaneMinus.Text = "Plane -";
             this.toolStripPlaneMinus.Click += new System.EventHandler(this.toolStripPlaneMinus_Click);
             this.toolStripPlanePlus.Text = "Plane +";
             this.toolStripPlanePlus.Click += new System.EventHandler(this.toolStripPlanePlus_Click);
             this.WS1_Button.Text = "1";
+            this.WS1_Button.Click += new System.EventHandler(this.WS_Button_Click);
             this.WS2_Button.Text = "2";
+            this.WS2_Button.Click += new System.EventHandler(this.WS_Button_Click);
             this.WS3_Button.Text = "3";
+            this.WS3_Button.Click += new System.EventHandler(this.WS_Button_Click);
             this.WS4_Button.Text = "4";
+            this.WS4_Button.Click += new System.EventHandler(this.WS_Button_Click);
             this.WS5_Button.Text = "5";
+            this.WS5_Button.Click += new System.EventHandler(this.WS_Button_Click);
             this.WS6_Button.Text = "6";
+            this.WS6_Button.Click += new System.EventHandler(this.WS_Button_Click);
             this.WS7_Button.Text = "7";
+            this.WS7_Button.Click += new System.EventHandler(this.WS_Button_Click);
             this.StatusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.StatusStripLabel1,
             this.StatusStripProgressBar,

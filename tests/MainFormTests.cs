@@ -203,6 +203,25 @@ namespace SW.Tests
         }
 
         [Fact]
+        public void Workspaces_keep_their_own_data_sets_and_peaks()
+        {
+            OpenAndProcess();
+            Click("MenuPeakPickPP_Click");
+            double height = gp.peaks[0].intensity;
+            Member<ToolStripButton>(form, "WS2_Button").PerformClick();
+            Assert.Null(gp.data_array);  // workspace 2 starts empty
+            Assert.Equal(0, gp.n_peaks);
+            OpenAndProcess(phi: 60.0);
+            Click("MenuPeakPickPP_Click");
+            Member<ToolStripComboBox>(form, "ToolBarWorkSpace").SelectedIndex = 0;
+            Assert.Equal(1.0, Absorption(Big), 3);
+            Assert.Equal(height, gp.peaks[0].intensity);
+            Member<ToolStripButton>(form, "WS2_Button").PerformClick();
+            Assert.Equal(0.5, Absorption(Big), 2);  // cos 60
+            Assert.Equal(2, shown);  // the peak counts
+        }
+
+        [Fact]
         public void Typed_commands_set_the_line_broadening_and_process()
         {
             OpenAndProcess();
