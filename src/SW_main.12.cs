@@ -429,6 +429,7 @@ namespace SpinWorks
             { if (gp.plot_xsize > 260) gp.plot_xsize = 260; }
             else
               if (gp.plot_xsize > 240) gp.plot_xsize = 240;
+            ws[active_ws].has_data = true;
             StatusStripLabel2.Text = "File Opened";
             StatusStrip.Refresh();
             if (gp.log_on)

@@ -1163,6 +1163,8 @@ namespace SpinWorks
         /// </summary>
         private void switch_ws(int n)
         {
+            if (n == active_ws)
+                return;
             bool has_data = ws[active_ws].has_data;
             ws[active_ws] = new WorkSpace(gp, p, q, p_f1, q_f1, sp);
             ws[active_ws].has_data = has_data;

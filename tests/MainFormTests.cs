@@ -109,6 +109,22 @@ namespace SW.Tests
             Click("ProcessButton_Click");
         }
 
+        /// <summary>A Bruker 2D data set in folder name, its cross peak at nu2 and -781.25 Hz, opened.</summary>
+        void Open2D(string name, double nu2)
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(dir, name)).FullName;
+            Call(form, "OpenSelectedFile", Path.Combine(Env.WriteBruker2D(folder, nu2, -781.25), "ser"));
+        }
+
+        static int PeakColumn(float[,] rows)
+        {
+            int col = 0, row = 0;
+            for (int i = 0; i < rows.GetLength(0); i++)
+                for (int j = 0; j < rows.GetLength(1); j++)
+                    if (rows[i, j] > rows[row, col]) { row = i; col = j; }
+            return col;
+        }
+
         [Fact]
         public void Form_starts_with_its_menus()
         {
@@ -212,8 +228,7 @@ namespace SW.Tests
         [Fact]
         public void A_SIMPSON_fid_read_after_a_2D_data_set_is_processed_as_1D()
         {
-            string ser = Path.Combine(Env.WriteBruker2D(Directory.CreateDirectory(Path.Combine(dir, "2D")).FullName, 976.5625, -781.25), "ser");
-            Call(form, "OpenSelectedFile", ser);
+            Open2D("2D", 976.5625);
             Assert.Equal(1, q.data_mode);
             string fid = Path.Combine(dir, "line.fid");  // the reader takes the first column as imaginary
             File.WriteAllLines(fid, new[] { "SIMP", "NP=1024", "SW=8000", "TYPE=FID", "DATA" }
@@ -229,22 +244,22 @@ namespace SW.Tests
         }
 
         [Fact]
-        public void Workspaces_keep_their_own_data_sets_and_peaks()
+        public void Workspaces_keep_their_own_data_sets_and_Dual_2D_draws_another_beside()
         {
-            OpenAndProcess();
-            Click("MenuPeakPickPP_Click");
-            double height = gp.peaks[0].intensity;
+            Open2D("A", 976.5625);
+            Click("ProcessButton_Click");
+            Assert.Equal(Index(976.5625), PeakColumn(gp.rows_real));
             Member<ToolStripButton>(form, "WS2_Button").PerformClick();
-            Assert.Null(gp.data_array);  // workspace 2 starts empty
-            Assert.Equal(0, gp.n_peaks);
-            OpenAndProcess(phi: 60.0);
-            Click("MenuPeakPickPP_Click");
+            Assert.Null(gp.rows_real);  // workspace 2 starts empty
+            Open2D("B", -1484.375);
+            Click("ProcessButton_Click");
             Member<ToolStripComboBox>(form, "ToolBarWorkSpace").SelectedIndex = 0;
-            Assert.Equal(1.0, Absorption(Big), 3);
-            Assert.Equal(height, gp.peaks[0].intensity);
-            Member<ToolStripButton>(form, "WS2_Button").PerformClick();
-            Assert.Equal(0.5, Absorption(Big), 2);  // cos 60
-            Assert.Equal(2, shown);  // the peak counts
+            Assert.Equal(Path.Combine(dir, "A") + Path.DirectorySeparatorChar, q.data_folder);
+            Assert.Equal(Index(976.5625), PeakColumn(gp.rows_real));
+            Call(form, "Dual_WS_Click", Member<ToolStripMenuItem>(form, "Dual_WS2"), EventArgs.Empty);
+            Assert.True(gp.overlay_2D);
+            Assert.Equal(Index(-1484.375), PeakColumn(SW_main.second_2D.rows_real));
+            Assert.Equal(0, shown);
         }
 
         [Fact]
