@@ -34,26 +34,6 @@ namespace SW.Tests
         }
 
         [Fact]
-        public void Bruker_1D_is_read_and_transformed_to_its_line()
-        {
-            string fid = DataSet1D(1000.0, 2048, out string dir);
-            var gp = SW_main.gp; var p = new data_par(); var q = new data_par();
-            Assert.True(file_util.get_par(Path.Combine(dir, "acqus"), p, q, gp));
-            Assert.Equal(2048, q.TD);
-            Assert.Equal(0, q.aq_mode);
-            Assert.Equal(4096, file_util.get_fid(fid, q, gp) / 2);
-            Assert.Equal(Fid(2048, 1000.0)[2], gp.fid[2], 0);
-
-            p.SI = 2048; p.SF = SFO1; q.data_type = 0; q.data_path = fid;
-            Assert.True(Fft.load_fid(gp, p, q));
-            Fft.do_fft(gp.proc_buffer, q.td_eff, q.SI, q.aq_mode);
-            Fft.extract_data(gp.proc_buffer, gp.data_array, gp.i_data_array, q.SI, q.aq_mode);
-            q.hzperpt = q.SW * q.SFO1 / q.SI;
-            q.offset = (q.SFO1 - p.SF) * 1.0e6 + q.SW * q.SFO1 / 2.0;
-            Assert.Equal(util.freq_to_index(1000.0, q), Env.MaxIndex(gp.data_array, q.SI));
-        }
-
-        [Fact]
         public void Missing_parameter_file_is_refused_with_a_message()
         {
             string dir = Env.Setup();

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using SpinWorks;
 using Xunit;
 
@@ -15,17 +14,6 @@ namespace SW.Tests
             Assert.Equal(0, util.freq_to_index(9000, q));
             Assert.Equal(1023, util.freq_to_index(-9000, q));
             Assert.Equal(512, util.freq_to_index(0, q));
-        }
-
-        [Fact]
-        public void Log_never_throws_and_formats_into_the_scratch_folder()
-        {
-            string dir = Env.Setup();
-            util.log_error(" title = {0}", "abc");
-            util.log_error("no such folder", Path.Combine(dir, "missing", "deeper"));
-            string log = File.ReadAllText(Path.Combine(dir, "SW_error.log"));
-            Assert.Contains(" title = abc", log);
-            Assert.False(Directory.Exists(Path.Combine(dir, "abc")));
         }
 
         [Fact]

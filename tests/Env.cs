@@ -37,12 +37,15 @@ namespace SW.Tests
             File.WriteAllLines(path, lines);
         }
 
-        /// <summary>Little-endian 32-bit integers, as a Bruker fid or ser with BYTORDA 0.</summary>
-        public static void WriteInts(string path, IEnumerable<double> values)
+        /// <summary>
+        /// 32-bit integers, little endian as a Bruker fid or ser with BYTORDA 0, or big endian as a
+        /// Varian fid.
+        /// </summary>
+        public static void WriteInts(string path, IEnumerable<double> values, bool bigEndian = false)
         {
             using (var w = new BinaryWriter(File.Create(path)))
                 foreach (double v in values)
-                    w.Write((int)Math.Round(v));
+                    w.Write(bigEndian ? System.Net.IPAddress.HostToNetworkOrder((int)Math.Round(v)) : (int)Math.Round(v));
         }
 
         /// <summary>

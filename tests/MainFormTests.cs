@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -11,7 +12,8 @@ namespace SW.Tests
     /// <summary>
     /// The main form as the program starts it, driven through its own handlers (private ones through
     /// reflection) on a Bruker 1D data set of two lines, 1000 Hz (amplitude 2) and -1500 Hz
-    /// (amplitude 1) from the 400 MHz carrier. Message boxes the handlers open are closed and counted.
+    /// (amplitude 1, unless the test moves it) from the 400 MHz carrier, or on a data set the test
+    /// writes itself. Message boxes the handlers open are closed and counted.
     /// </summary>
     public class MainFormTests : IDisposable
     {
@@ -82,7 +84,7 @@ namespace SW.Tests
         /// Writes the data set (phase error phi degrees, an offset under the spectrum from the first
         /// point), opens it through OpenSelectedFile and processes it with the Process button.
         /// </summary>
-        void OpenAndProcess(double phi = 0.0, double offset = 0.0)
+        void OpenAndProcess(double phi = 0.0, double offset = 0.0, double small = Small)
         {
             const int td = 4096;
             string exp = Path.Combine(dir, "1");
@@ -93,7 +95,7 @@ namespace SW.Tests
                 "WDW", "1", "LB", "1.0", "PH_mod", "0");
             var fid = new double[td];
             for (int k = 0; k < td / 2; k++)
-                foreach (double nu in new[] { Big, Small })
+                foreach (double nu in new[] { Big, small })
                 {
                     double t = k / 8000.0, a = (nu == Big ? 2e5 : 1e5) * Math.Exp(-t * 10.0);
                     double w = 2 * Math.PI * nu * t + phi * Math.PI / 180;
@@ -213,6 +215,86 @@ namespace SW.Tests
                 Press<CommandLine>("EnterButton_Click");
             }
             Assert.Equal(20.0, q.LB);
+            Assert.Equal(Index(Big), Env.MaxIndex(gp.data_array, q.SI));
+            Assert.Equal(0, shown);
+        }
+
+        [Fact]
+        public void Overlapping_lines_are_deconvolved_to_their_places_and_widths()
+        {
+            const double Near = Big + 12.0, Width = 10.0 / Math.PI + 1.0;  // FWHM of decay 10/s with LB 1 Hz
+            OpenAndProcess(small: Near);
+            ClickAt(Big + 60); ClickAt(Near - 60);
+            Click("ZoomButton_Click");  // the optimisation steps and the deviation go by the view
+            Click("MenuSimulationDECON_Click");
+            Click("MenuPeakPickPP_Click");
+            Assert.Equal(2, gp.n_peaks);
+            Click("MenuSimulationCopyPicked_Click");
+            // Ticked as in Edit Decon: Copy Picked leaves the peaks' iterate flags unset.
+            foreach (peak_info pk in gp.decon_peaks.Take(gp.n_decon_peaks))
+                pk.freq_iterate = pk.intensity_iterate = pk.width_iterate = true;
+            Click("MenuSimulationDeconPanel_Click");
+            Press<DeconDialog>("OptimizeButton_Click");
+            var fit = gp.decon_peaks.Take(gp.n_decon_peaks).OrderBy(pk => pk.freq).ToList();
+            Assert.Equal(Big, fit[0].freq, q.hzperpt);
+            Assert.Equal(Near, fit[1].freq, q.hzperpt);
+            Assert.All(fit, pk => Assert.Equal(Width, pk.width, q.hzperpt));  // from 1 Hz
+        }
+
+        [Fact]
+        public void Bruker_3D_processed_in_XY_and_Z_has_its_peak_in_its_plane_and_place()
+        {
+            // X (acqus), Y (acqu2s) and Z (acqu3s, the plane) 8000 Hz wide at 400 MHz, Y and Z as
+            // States pairs; the ser runs Z outermost, X innermost.
+            string exp = Path.Combine(dir, "1"), pdata = Path.Combine(exp, "pdata", "1");
+            Directory.CreateDirectory(pdata);
+            int[] td = { 128, 16, 16 }, si = { 128, 32, 32 };
+            double[] nu = { 1000.0, 2000.0, -1000.0 };
+            string[] dim = { "", "2", "3" };
+            for (int d = 0; d < 3; d++)
+            {
+                Env.WritePars(Path.Combine(exp, "acqu" + dim[d] + "s"), "TD", td[d].ToString(), "SW", "20.0",
+                    "SFO1", "400.0", "AQ_mod", "3", "BYTORDA", "0", "DECIM", "1", "FnMODE", "4");
+                foreach (string name in new[] { "proc" + dim[d], "proc" + dim[d] + "s" })
+                    Env.WritePars(Path.Combine(pdata, name), "SI", si[d].ToString(), "SF", "400.0", "WDW", "0", "PH_mod", "0");
+            }
+            Func<int, int, double> cosSin = (k, d) =>  // point k of axis d: cos, sin, cos, sin, ...
+                (k % 2 == 0 ? (Func<double, double>)Math.Cos : Math.Sin)(2 * Math.PI * nu[d] * (k / 2) / 8000.0);
+            Func<int, IEnumerable<int>> upTo = n => Enumerable.Range(0, n);
+            Env.WriteInts(Path.Combine(exp, "ser"), from z in upTo(td[2]) from y in upTo(td[1]) from x in upTo(td[0])
+                                                    select 1e6 * cosSin(z, 2) * cosSin(y, 1) * cosSin(x, 0));
+            Call(form, "OpenSelectedFile", Path.Combine(exp, "ser"));
+            Assert.Equal(2, q.data_mode);
+            Click("MenuProcessing3D_ProcessXY_Click");
+            Click("MenuProcessing3D_ProcessZ_Click");
+            float[,,] cube = Proc_3D.XYZ;
+            var top = (from x in upTo(si[0]) from y in upTo(si[1]) from z in upTo(si[2])
+                       orderby cube[x, y, z] descending select new[] { x, y, z }).First();
+            Assert.Equal(new[] { Index(nu[0]), util.freq_to_index(nu[1], form.q_f2), util.freq_to_index(nu[2], form.q_f1) }, top);
+            Assert.Equal(0, shown);
+        }
+
+        [Fact]
+        public void Varian_fid_opened_and_processed_has_its_line_at_its_frequency()
+        {
+            // procpar (a name line, then count and value): 400 MHz, 2048 complex points over 8000 Hz,
+            // the carrier in the middle. The fid is big endian: a file header of 8 words (1 block), a
+            // block header of 7 (status 4: 32-bit integers), then the points, the imaginary ones with
+            // Varian's sign.
+            string exp = Path.Combine(dir, "v.fid");
+            Directory.CreateDirectory(exp);
+            File.WriteAllText(Path.Combine(exp, "procpar"),
+                "sfrq\n1 400.0\nnp\n1 4096\nfn\n1 4096\nsw\n1 8000.0\nrfl\n1 4000.0\nrfp\n1 0\n");
+            var headers = new double[15];
+            headers[0] = 1; headers[8] = 4;
+            Env.WriteInts(Path.Combine(exp, "fid"), headers.Concat(Enumerable.Range(0, 4096).Select(k =>
+            {
+                double t = k / 2 / 8000.0, w = 2 * Math.PI * Big * t;
+                return 1e5 * Math.Exp(-t * 10.0) * (k % 2 == 0 ? Math.Cos(w) : -Math.Sin(w));
+            })), bigEndian: true);
+            Call(form, "OpenSelectedFile", Path.Combine(exp, "fid"));
+            Assert.Equal(1, q.data_type);
+            Click("ProcessButton_Click");
             Assert.Equal(Index(Big), Env.MaxIndex(gp.data_array, q.SI));
             Assert.Equal(0, shown);
         }

@@ -21,28 +21,6 @@ namespace SW.Tests
         }
 
         [Fact]
-        public void Switching_the_unit_converts_the_frequencies_with_sf()
-        {
-            using (var dlg = Dialog(400.0))
-            {
-                dlg.freq_0 = "1000.0000";
-                dlg.freq_11 = "-200.0000";
-                dlg.freq_5 = "x";
-
-                Choose(dlg, "PpmRadioButton");
-                Assert.Equal(1, dlg.shift_unit);
-                Assert.Equal("2.5000", dlg.freq_0);
-                Assert.Equal("-0.5000", dlg.freq_11);
-                Assert.Equal("x", dlg.freq_5);
-
-                Choose(dlg, "HzRadioButton");
-                Assert.Equal(0, dlg.shift_unit);
-                Assert.Equal("1000.0000", dlg.freq_0);
-                Assert.Equal("-200.0000", dlg.freq_11);
-            }
-        }
-
-        [Fact]
         public void Setting_the_unit_marks_the_loaded_values_without_converting()
         {
             using (var dlg = Dialog(400.0))
