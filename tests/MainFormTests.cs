@@ -16,7 +16,7 @@ namespace SW.Tests
     /// (amplitude 1, unless the test moves it) from the 400 MHz carrier, or on a data set the test
     /// writes itself. Message boxes the handlers open are closed and counted.
     /// </summary>
-    public class MainFormTests : IDisposable
+    public partial class MainFormTests : IDisposable
     {
         const double Big = 1000.0, Small = -1500.0;
         readonly string cwd = Environment.CurrentDirectory, dir;
