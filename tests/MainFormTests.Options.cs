@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
-using System.Windows.Forms;
 using Microsoft.Win32;
 using SpinWorks;
 using Xunit;
@@ -24,26 +22,7 @@ namespace SW.Tests
             SW_main second = null;
             try
             {
-                // The dialog is modal: a timer fills in the module folder and presses OK (Click's
-                // own timer would cancel it), and closes any message box.
-                var timer = new Timer { Interval = 20 };
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                        if (f is StartOptionsDialog dlg)
-                        {
-                            dlg.module_folder = "modules_set_here";
-                            Member<Button>(dlg, "button_OK").PerformClick();
-                        }
-                        else { shown++; f.Close(); }
-                };
-                timer.Start();
-                try
-                {
-                    typeof(SW_main).GetMethod("MenuOptionsSetStartUpOptions_Click", BindingFlags.NonPublic | BindingFlags.Instance)
-                        .Invoke(form, new object[] { form, EventArgs.Empty });
-                }
-                finally { timer.Stop(); timer.Dispose(); }
+                Answer<StartOptionsDialog>("MenuOptionsSetStartUpOptions_Click", d => d.module_folder = "modules_set_here");
                 Assert.Equal("modules_set_here", gp.module_folder);
 
                 second = new SW_main(new string[0]);

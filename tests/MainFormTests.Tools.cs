@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using SpinWorks;
 using Xunit;
@@ -11,24 +10,6 @@ namespace SW.Tests
     /// <summary>The 1D tools of the Processing and Peak Pick menus, on the data set of OpenAndProcess.</summary>
     public partial class MainFormTests
     {
-        /// <summary>
-        /// Runs the handler; the modal dialog of type T it opens is filled by fill and closed with
-        /// OK, any other modal form (a message box) is closed and counted.
-        /// </summary>
-        void Answer<T>(string handler, Action<T> fill) where T : Form
-        {
-            var timer = new Timer { Interval = 20 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                    if (f is T) { fill((T)f); f.DialogResult = DialogResult.OK; }
-                    else { shown++; f.Close(); }
-            };
-            timer.Start();
-            try { form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty }); }
-            finally { timer.Stop(); timer.Dispose(); }
-        }
-
         int Top() { return Env.MaxIndex(gp.data_array, q.SI); }
 
         [Fact]

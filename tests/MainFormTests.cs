@@ -63,6 +63,24 @@ namespace SW.Tests
             Call(dlg, handler, dlg, EventArgs.Empty);
         }
 
+        /// <summary>
+        /// Runs the handler; the modal dialog of type T it opens is filled by fill and closed with
+        /// OK, any other modal form (a message box) is closed and counted.
+        /// </summary>
+        void Answer<T>(string handler, Action<T> fill) where T : Form
+        {
+            var timer = new Timer { Interval = 20 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    if (f is T) { fill((T)f); f.DialogResult = DialogResult.OK; }
+                    else { shown++; f.Close(); }
+            };
+            timer.Start();
+            try { form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty }); }
+            finally { timer.Stop(); timer.Dispose(); }
+        }
+
         static T Member<T>(Form dlg, string name)
         {
             return (T)dlg.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
