@@ -77,10 +77,11 @@ namespace SW.Tests
         }
 
         /// <summary>
-        /// Runs the job; each message box it opens is closed at once, and a file dialog is answered
-        /// with file when one is given. Returns how many message boxes were shown.
+        /// Runs the job; each message box it opens is closed at once, a file dialog is answered
+        /// with file when one is given, and a form that answer takes is left to it. Returns how many
+        /// message boxes were shown.
         /// </summary>
-        public static int ClosingMessageBoxes(Action job, string file = null)
+        public static int ClosingMessageBoxes(Action job, string file = null, Func<Form, bool> answer = null)
         {
             int shown = 0;
             var timer = new Timer { Interval = 20 };
@@ -90,6 +91,7 @@ namespace SW.Tests
                 {
                     // Mono's file dialog: its file name is the one box that takes typing.
                     ComboBox name = file == null ? null : Controls(f).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                    if (f.Modal && answer != null && answer(f)) continue;
                     if (f.Modal && name != null) { name.Text = file; Controls(f).OfType<Button>().First(b => b.Text == "Open").PerformClick(); }
                     else if (f.Modal) { shown++; f.Close(); }
                 }

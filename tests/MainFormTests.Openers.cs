@@ -37,14 +37,10 @@ namespace SW.Tests
 
         static byte[] BigEndian(int v) { return BitConverter.GetBytes(IPAddress.HostToNetworkOrder(v)); }
 
-        /// <summary>n complex points (re, im, ...) of a line nu Hz above the carrier, dwell 1/sw, as cos - i sin.</summary>
+        /// <summary>A line nu Hz above the carrier as these formats store it, cos - i sin, in 32-bit floats.</summary>
         static float[] Line(int n, double sw, double nu)
         {
-            return Enumerable.Range(0, 2 * n).Select(k =>
-            {
-                double t = k / 2 / sw, w = 2 * Math.PI * nu * t;
-                return (float)(1e4 * Math.Exp(-t * 20) * (k % 2 == 0 ? Math.Cos(w) : -Math.Sin(w)));
-            }).ToArray();
+            return Fid(n, sw, nu, -1).Select(x => (float)x).ToArray();
         }
 
         /// <summary>

@@ -22,11 +22,7 @@ namespace SW.Tests
             Env.WritePars(Path.Combine(exp, "acqu2s"), "TD", "3", "SW", "20.0", "SFO1", "400.0");
             foreach (string name in new[] { "proc", "procs", "proc2", "proc2s" })
                 Env.WritePars(Path.Combine(pdata, name), "SI", name.StartsWith("proc2") ? "4" : "2048", "SF", "400.0", "WDW", "0", "PH_mod", "0");
-            Env.WriteInts(Path.Combine(exp, "ser"), from n in Enumerable.Range(1, 3)
-                                                    from k in Enumerable.Range(0, td)
-                                                    let t = k / 2 / 8000.0
-                                                    let w = 2 * Math.PI * Big * t
-                                                    select n * 1e5 * Math.Exp(-t * 10.0) * (k % 2 == 0 ? Math.Cos(w) : Math.Sin(w)));
+            Env.WriteInts(Path.Combine(exp, "ser"), from n in Enumerable.Range(1, 3) from x in Fid(td / 2, 8000.0, Big) select n * x);
             Call(form, "OpenSelectedFile", Path.Combine(exp, "ser"));
             Assert.Equal(1, q.data_mode);
             Click("MenuProcessingProcessArrayBruker_Click");

@@ -48,11 +48,7 @@ namespace SW.Tests
         {
             OpenAndProcess();
             // A second FID beside the first, as 32-bit integers of the same size: the small line alone.
-            Env.WriteInts(Path.Combine(dir, "1", "fid2"), Enumerable.Range(0, q.TD).Select(k =>
-            {
-                double t = k / 2 / 8000.0, w = 2 * Math.PI * Small * t;
-                return 1e5 * Math.Exp(-t * 10.0) * (k % 2 == 0 ? Math.Cos(w) : Math.Sin(w));
-            }));
+            Env.WriteInts(Path.Combine(dir, "1", "fid2"), Fid(q.TD / 2, 8000.0, Small));
             Click("MenuProcessingFID_Math_Click");
             var dlg = Application.OpenForms.OfType<FID_MathDialog>().Single();  // modeless
             dlg.fid1 = "fid"; dlg.fid2 = "fid2"; dlg.fid_result = "sum";

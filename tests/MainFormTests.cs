@@ -69,16 +69,14 @@ namespace SW.Tests
         /// </summary>
         void Answer<T>(string handler, Action<T> fill) where T : Form
         {
-            var timer = new Timer { Interval = 20 };
-            timer.Tick += (s, e) =>
+            MethodInfo m = form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance);
+            shown += Env.ClosingMessageBoxes(() => m.Invoke(form, new object[] { form, EventArgs.Empty }), answer: f =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                    if (f is T) { fill((T)f); f.DialogResult = DialogResult.OK; }
-                    else { shown++; f.Close(); }
-            };
-            timer.Start();
-            try { form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty }); }
-            finally { timer.Stop(); timer.Dispose(); }
+                if (!(f is T)) return false;
+                fill((T)f);
+                f.DialogResult = DialogResult.OK;
+                return true;
+            });
         }
 
         static T Member<T>(Form dlg, string name)
@@ -127,6 +125,19 @@ namespace SW.Tests
             Assert.Equal(td, q.TD);
             Assert.Equal(3, gp.display_mode);  // the FID
             Click("ProcessButton_Click");
+        }
+
+        /// <summary>
+        /// n complex points (re, im, ...) of a line nu Hz from the carrier, dwell 1/sw, decaying at
+        /// 10/s; sign -1 stores it as cos - i sin.
+        /// </summary>
+        static IEnumerable<double> Fid(int n, double sw, double nu, double sign = 1)
+        {
+            return Enumerable.Range(0, 2 * n).Select(k =>
+            {
+                double t = k / 2 / sw, w = 2 * Math.PI * nu * t;
+                return 1e5 * Math.Exp(-t * 10.0) * (k % 2 == 0 ? Math.Cos(w) : sign * Math.Sin(w));
+            });
         }
 
         /// <summary>A Bruker 2D data set in folder name, its cross peak at nu2 and -781.25 Hz, opened.</summary>
@@ -365,11 +376,7 @@ namespace SW.Tests
                 "sfrq\n1 400.0\nnp\n1 4096\nfn\n1 4096\nsw\n1 8000.0\nrfl\n1 4000.0\nrfp\n1 0\n");
             var headers = new double[15];
             headers[0] = 1; headers[8] = 4;
-            Env.WriteInts(Path.Combine(exp, "fid"), headers.Concat(Enumerable.Range(0, 4096).Select(k =>
-            {
-                double t = k / 2 / 8000.0, w = 2 * Math.PI * Big * t;
-                return 1e5 * Math.Exp(-t * 10.0) * (k % 2 == 0 ? Math.Cos(w) : -Math.Sin(w));
-            })), bigEndian: true);
+            Env.WriteInts(Path.Combine(exp, "fid"), headers.Concat(Fid(2048, 8000.0, Big, -1)), bigEndian: true);
             Call(form, "OpenSelectedFile", Path.Combine(exp, "fid"));
             Assert.Equal(1, q.data_type);
             Click("ProcessButton_Click");
