@@ -105,7 +105,7 @@ namespace SpinWorks
         }
 
         /// <summary>
-        /// The imaginary part is always non-negative, whatever the sign of x.i. Example: 3+4i gives
+        /// The imaginary part takes the sign of x.i, so the result squares back to x. Example: 3+4i gives
         /// |x|=5, newr=sqrt(4)=2, newi=sqrt(4-3)=1, so 2+i.
         /// </summary>
         public static Complex Sqrt(Complex x) 
@@ -114,7 +114,8 @@ namespace SpinWorks
 	        double i = x.i;
 
 	        double newr = Math.Sqrt((r + Math.Sqrt(r*r+i*i)) / 2);
-	        double newi = Math.Sqrt(newr*newr-r);
+	        double newi = Math.Sqrt(Math.Max(0.0, newr*newr-r));
+	        if (i < 0) newi = -newi;
 
 	        return new Complex(newr, newi);
         }
