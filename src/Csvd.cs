@@ -461,7 +461,7 @@ namespace SpinWorks
         }
         b = c/(f+b);
        }
-       f = (s[lm1].r+s[mm1].r)*(s[lm1].r-s[mm1].r)/(d*d) - b;
+       f = (s[lm1].r+s[mm1].r)*(s[lm1].r-s[mm1].r)/(d*d) + b;
        g = s[lm1].r*e[lm1].r/(d*d);
 
        // One implicit QR sweep. Each step applies a right rotation (to v) and then a left rotation
@@ -1188,7 +1188,7 @@ namespace SpinWorks
                                }
                                c = b / (f + c);
                            }
-                           f = (sr_Array[lm1] + sr_Array[mm1]) * (sr_Array[lm1] - sr_Array[mm1]) / (j * j) - c;
+                           f = (sr_Array[lm1] + sr_Array[mm1]) * (sr_Array[lm1] - sr_Array[mm1]) / (j * j) + c;
                            i = sr_Array[lm1] * er_Array[lm1] / (j * j);
 
                            k1 = l;
