@@ -259,14 +259,22 @@ namespace SpinWorks
 			for (int i = 1; i <= iter; i++)
 			{
 				gp.decon_peaks[n].gauss += ncycles * step;
-				// At or below 0 the loop ends with the value already past the limit and calc_array
-				// still from the previous pass.
+				// At or below 0 the value is held at 0, the spectrum rebuilt for it, and the loop
+				// ends.
 				if (gp.decon_peaks[n].gauss <= 0.0)
+				{
+					gp.decon_peaks[n].gauss = 0.0;
+					genspec(gp, q);
 					break;
-				// At or above 100 the method returns with the value past 100 and no spectrum
-				// rebuilt for it.
+				}
+				// At or above 100 the value is held at 100, the spectrum rebuilt for it, and the
+				// method returns.
 				if (gp.decon_peaks[n].gauss >= 100.0)
+				{
+					gp.decon_peaks[n].gauss = 100.0;
+					genspec(gp, q);
 					return;
+				}
 				
 				genspec(gp, q);
 
