@@ -865,9 +865,9 @@ namespace SpinWorks
             {
                 ctext = new char[60];
                 // Text fields are packed four characters per header word. Each word is reversed
-                // here whether or not rev was set, and only then copied out byte by byte as
+                // back here when rev was set, and only then copied out byte by byte as
                 // characters.
-                for (i = 0; i < 60; i = i + 4)
+                for (i = 0; rev && i < 60; i = i + 4)
                 {
                     // byte swap
                     file_util.rev_bytes(hdr, FDTITLE * 4 + i);
@@ -890,7 +890,7 @@ namespace SpinWorks
             try
             {
                 ctext3 = new char[SIZE_COMMENT];
-                for (i = 0; i < SIZE_COMMENT; i = i + 4)
+                for (i = 0; rev && i < SIZE_COMMENT; i = i + 4)
                 {
                     // byte swap
                     file_util.rev_bytes(hdr, FDCOMMENT * 4 + i);
@@ -916,8 +916,8 @@ namespace SpinWorks
                 // label is always exactly 8 characters wide in the title.
                 ctext1 = new char[8];
                 // byte swap
-                file_util.rev_bytes(hdr, FDF1LABEL * 4);
-                file_util.rev_bytes(hdr, FDF1LABEL * 4 + 4);
+                if (rev) file_util.rev_bytes(hdr, FDF1LABEL * 4);
+                if (rev) file_util.rev_bytes(hdr, FDF1LABEL * 4 + 4);
                 for (i = 0; i < 8; i++)
                 {
                     if (hdr[FDF1LABEL * 4 + i] == 0)
@@ -945,8 +945,8 @@ namespace SpinWorks
             {
                 ctext2 = new char[8];
                 // byte swap
-                file_util.rev_bytes(hdr, FDF2LABEL * 4);
-                file_util.rev_bytes(hdr, FDF2LABEL * 4 + 4);
+                if (rev) file_util.rev_bytes(hdr, FDF2LABEL * 4);
+                if (rev) file_util.rev_bytes(hdr, FDF2LABEL * 4 + 4);
                 for (i = 0; i < 8; i++)
                 {
                     if (hdr[FDF2LABEL * 4 + i] == 0) 
@@ -975,8 +975,8 @@ namespace SpinWorks
             {
                 ctext3test = new char[8];
                 // byte swap
-                file_util.rev_bytes(hdr, FDF3LABEL * 4);
-                file_util.rev_bytes(hdr, FDF3LABEL * 4 + 4);
+                if (rev) file_util.rev_bytes(hdr, FDF3LABEL * 4);
+                if (rev) file_util.rev_bytes(hdr, FDF3LABEL * 4 + 4);
                 for (i = 0; i < 8; i++)
                 {
                     if (hdr[FDF3LABEL * 4 + i] == 0)
@@ -1429,7 +1429,7 @@ namespace SpinWorks
             try
             {
                 ctext = new char[60];
-                for (i = 0; i < 60; i = i + 4)
+                for (i = 0; rev && i < 60; i = i + 4)
                 {
                     // byte swap
                     file_util.rev_bytes(hdr, 297 * 4 + i);
@@ -1452,7 +1452,7 @@ namespace SpinWorks
             try
             {
                 ctext3 = new char[160];
-                for (i = 0; i < 160; i = i + 4)
+                for (i = 0; rev && i < 160; i = i + 4)
                 {
                     // byte swap
                     file_util.rev_bytes(hdr, 312 * 4 + i);
@@ -1475,8 +1475,8 @@ namespace SpinWorks
             {
                 ctext2 = new char[8];
                 // byte swap
-                file_util.rev_bytes(hdr, FDF2LABEL * 4);
-                file_util.rev_bytes(hdr, FDF2LABEL * 4 + 4);
+                if (rev) file_util.rev_bytes(hdr, FDF2LABEL * 4);
+                if (rev) file_util.rev_bytes(hdr, FDF2LABEL * 4 + 4);
                 for (i = 0; i < 8; i++)
                 {
                     if (hdr[FDF2LABEL * 4 + i] == 0)
