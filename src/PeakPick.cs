@@ -106,8 +106,8 @@ namespace SpinWorks
             {
                 indmin = (int)((q.offset - freq - sp.linewidth * d) / q.hzperpt);
                 indmax = (int)((q.offset - freq + sp.linewidth * d) / q.hzperpt);
-                if (indmin < 0) indmin = 0;
-                if (indmax >= q.SI) indmax = q.SI;
+                if (indmin < 1) indmin = 1;
+                if (indmax > q.SI - 2) indmax = q.SI - 2;
 
                 // The scan is inclusive at both ends and reads i-1 and i+1.
                 for (i = indmin; i <= indmax; i++)
@@ -150,11 +150,11 @@ namespace SpinWorks
             min = gp.pp_thresh * gp.data_max;
             indmin = (int)((q.offset - (freq + 5.0 * sp.linewidth)) / q.hzperpt);
             indmax = (int)((q.offset - (freq - 5.0 * sp.linewidth)) / q.hzperpt);
-            if (indmin < 0) indmin = 0;
-            if (indmax >= q.SI) indmax = q.SI;
+            if (indmin < 1) indmin = 1;
+            if (indmax > q.SI - 2) indmax = q.SI - 2;
             l_found = false;
             h_found = false;
-            i = (indmin + indmax) / 2 - 1;
+            i = Math.Max((indmin + indmax) / 2 - 1, 1);
             // Rising index means falling frequency, so this scan finds the peak below freq. The
             // descending scan below finds the one above.
             for (; i <= indmax; i++)
@@ -169,7 +169,7 @@ namespace SpinWorks
                 }
                 if (l_found) break;
             }
-            i = (indmin + indmax) / 2 + 1;
+            i = Math.Min((indmin + indmax) / 2 + 1, q.SI - 2);
             for (; i >= indmin; i--)
             {
                 if (gp.data_array[i] - gp.data_array[i - 1] > noise

@@ -215,6 +215,10 @@ namespace SW.Tests
             Assert.Equal(1, shown);  // the count found
             Assert.Equal(2, gp.n_peaks);
             Assert.Equal(new[] { Index(Big), Index(Small) }, gp.peaks.Take(2).Select(pk => Index(pk.freq)).OrderBy(i => i));
+            // One picked by hand (right click) at the first point, where no line is, stays there.
+            Call(form, "DrawingPanel_MouseUp", form, new MouseEventArgs(MouseButtons.Right, 1, 0, 100, 0));
+            Assert.Equal(3, gp.n_peaks);
+            Assert.Equal(gp.freq1, gp.peaks[2].freq);
         }
 
         [Fact]
