@@ -190,13 +190,13 @@ namespace SpinWorks
                     /* linear prediction if necessary */
 	                if (p_f1.lp==2 || p_f1.lp==1)
 	                {
-		                // break leaves only the inner loop when prediction fails; the progress
-		                // step and the remaining rows still run.
-		                if (!lp.do_ZhuBax_LP(1, gp, p, q, p_f1, q_f1)) break;
+		                // A failed prediction is logged and the column is transformed without it,
+		                // as in 2D.
+		                lp.do_ZhuBax_LP(1, gp, p, q, p_f1, q_f1);
 	                }
 	                else if (p_f1.lp==5)
 	                {
-		                if (!lp.do_ZhuBax_LP(1, gp, p, q, p_f1, q_f1)) break;
+		                lp.do_ZhuBax_LP(1, gp, p, q, p_f1, q_f1);
 	                }
                         
 
@@ -315,11 +315,11 @@ namespace SpinWorks
 		            /* linear prediction if necessary */
 	                if (p_f2.lp==2 || p_f2.lp==1)
 	                {
-		                if (!lp.do_ZhuBax_LP(1, gp, p, q, p_f2, q_f2)) break;
+		                lp.do_ZhuBax_LP(1, gp, p, q, p_f2, q_f2);
 	                }
 	                else if (p_f2.lp==5)
 	                {
-		                if (!lp.do_ZhuBax_LP(1, gp, p, q, p_f2, q_f2)) break;
+		                lp.do_ZhuBax_LP(1, gp, p, q, p_f2, q_f2);
 	                }
 
 
