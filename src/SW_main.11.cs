@@ -120,9 +120,10 @@ public partial class SW_main : System.Windows.Forms.Form
         // The assigned transitions are written out only when there are transitions to write.
         if (sp.n_trans > 0)
             ss_util.put_trans(at_file,gp,sp);   
-        // The exe path is quoted so a module folder with spaces stays one token for cmd.exe.
+        // Each path is quoted so a folder with spaces stays one token, and the whole command is
+        // quoted again because cmd.exe /c takes off the outer pair.
         string nummrit_filename = string.Format("\"{0}{1}sim_main.exe\"", gp.module_folder, sep);
-        string pargs = string.Format("/c{0} {1}{2}sim_file", nummrit_filename, gp.scratch_folder, sep);
+        string pargs = string.Format("/c\"{0} \"{1}{2}sim_file\"\"", nummrit_filename, gp.scratch_folder, sep);
         if (gp.log_on)
             util.log_error("sim command: " + pargs);
         // TRANS01 is deleted before the run so that a failed run cannot leave an old file to be
@@ -285,7 +286,7 @@ public partial class SW_main : System.Windows.Forms.Form
         if (gp.log_on)
             util.log_error("DNMR3 cmd: " + commandfile);
         // cmd.exe is used so the input file can be fed on stdin and stdout sent to sim_out.
-        string args = string.Format("/c{0} <{1} >{2}", commandfile, mch_file, sim_out);
+        string args = string.Format("/c\"{0} <\"{1}\" >\"{2}\"\"", commandfile, mch_file, sim_out);
         if (gp.log_on)
             util.log_error("DNMR3 args: " + args);
         try
@@ -418,7 +419,7 @@ public partial class SW_main : System.Windows.Forms.Form
         string commandfile = string.Format("\"{0}{1}mexico.exe\"", gp.module_folder, sep);
         // MEXICO takes the input, text output and spectrum paths as arguments, and its console
         // output goes to sim_out.
-        string args = string.Format("/c{0} {1} {2} {3} >{4}", commandfile, mch_file, mex_out, mex_1r, sim_out);
+        string args = string.Format("/c\"{0} \"{1}\" \"{2}\" \"{3}\" >\"{4}\"\"", commandfile, mch_file, mex_out, mex_1r, sim_out);
         if (gp.log_on)
         {
             util.log_error("MEXICO cmd: " + commandfile);

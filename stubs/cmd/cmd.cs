@@ -1,6 +1,7 @@
 // Stand-in for Windows' cmd.exe, for Linux/Mono. It handles exactly the three command lines the
-// program builds to run its simulators (src/SW_main.11.cs), as Mono hands them over split into
-// items with the quotes removed:
+// program builds to run its simulators (src/SW_main.11.cs). Mono hands a command line over split
+// by Windows' rules with the quotes removed, so the items are joined again; the program is the
+// text up to ".exe", and the rest is split at blanks (so only the module path may hold one):
 //   /c<module>/sim_main.exe <scratch>/sim_file
 //   /c<module>/dnmr3.exe <<folder>/dnmr.mch ><folder>/sim_out.txt
 //   /c<module>/mexico.exe <folder>/mexico.mch <folder>/mex_out.txt <folder>/mex_1r ><folder>/sim_out.txt
@@ -21,12 +22,14 @@ static class cmd
 
     static int Main(string[] args)
     {
-        if (args.Length == 0 || !args[0].StartsWith("/c"))
+        string line = string.Join(" ", args);
+        int end = line.IndexOf(".exe") + 4;
+        if (!line.StartsWith("/c") || end < 4)
             return Fail("usage: cmd.exe /c<program> [arguments] [<input] [>output]");
-        var argv = new List<string> { "mono", args[0].Substring(2) };
-        for (int i = 1; i < args.Length; i++)
+        var argv = new List<string> { "mono", line.Substring(2, end - 2) };
+        foreach (string a in line.Substring(end).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
         {
-            string a = args[i], file = a.Substring(1);
+            string file = a.Substring(1);
             if (a[0] == '<' && dup2(open(file, 0), 0) < 0) return Fail("cannot read " + file);
             if (a[0] == '>' && dup2(creat(file, 420), 1) < 0) return Fail("cannot write " + file);  // mode 0644
             if (a[0] != '<' && a[0] != '>') argv.Add(a);
