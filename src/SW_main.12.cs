@@ -309,7 +309,7 @@ namespace SpinWorks
                 file_util.get_SF(temp_par_path, p, q, gp);
                 if (proc2_read)
                 {
-                    q.par_path = q.data_folder + "pdata" + sep + "1" + sep + "proc2"; // uses data selected
+                    q.par_path = q.data_folder + "pdata" + sep + i + sep + "proc2"; // uses data selected
                     temp_par_path = q.data_folder + "pdata" + sep + i + sep + "proc2s"; // uses data selected
                     proc3_read = file_util.get_par(q.par_path, p_f1, q_f1, gp);
                     file_util.get_SF(temp_par_path, p_f1, q_f1, gp);
@@ -498,7 +498,7 @@ namespace SpinWorks
                 file_util.get_SF(temp_par_path, p, q, gp);
                 if (proc2_read)
                 {
-                    q.par_path = q.data_folder + "pdata" + sep + "1" + sep + "proc2"; // uses data selected
+                    q.par_path = q.data_folder + "pdata" + sep + i + sep + "proc2"; // uses data selected
                     temp_par_path = q.data_folder + "pdata" + sep + i + sep + "proc2s"; // uses data selected
                     proc3_read = file_util.get_par(q.par_path, p_f2, q_f2, gp);
                     if (gp.log_on)
@@ -508,7 +508,7 @@ namespace SpinWorks
                     {
                         util.show_and_log("FileOpenBruker_3D(): cannot read 'proc2': " + temp_par_path);
                     }
-                    q.par_path = q.data_folder + "pdata" + sep + "1" + sep + "proc3"; // uses data selected
+                    q.par_path = q.data_folder + "pdata" + sep + i + sep + "proc3"; // uses data selected
                     temp_par_path = q.data_folder + "pdata" + sep + i + sep + "proc3s"; // uses data selected
                     proc4_read = file_util.get_par(q.par_path, p_f1, q_f1, gp);
                     if (gp.log_on)
@@ -697,10 +697,9 @@ namespace SpinWorks
                 }
             }
 
+            gp.freq1 = q.offset;
             if (gp.display_mode == 3)
                 gp.freq2 = q.offset - q.TD * q.hzperpt;
-            else
-                gp.freq1 = q.offset;
             gp.freq2 = q.offset - q.SFO1 * q.SW;
 
             /* set display limits */
