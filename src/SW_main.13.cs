@@ -51,6 +51,7 @@ namespace SpinWorks
 
 			if (gp.display_mode == 3)
 			{
+				gp.freq1 = q.offset;
 				gp.freq2 = q.offset - q.TD * q.hzperpt;
 			}
 			else
@@ -692,7 +693,9 @@ namespace SpinWorks
 						gp.freq2_indirect = q_f1.offset - q_f1.SW * q_f1.SFO1;
 					}
 
-					if (gp.display_mode == 1 && (q.data_mode == 2 && gp.mode_3D == 1))
+				}
+
+				if (gp.display_mode == 1 && (q.data_mode == 2 && gp.mode_3D == 1))
 					{
 						double old_f2_freq = q_f2.offset;
 						double new_f1_freq2;
@@ -736,7 +739,6 @@ namespace SpinWorks
 							gp.freq2_indirect = q_f2.offset - q_f2.SW * q_f2.SFO1;
 						}
 					}
-				}
 			}
 
 			if (q.data_type == 5)
