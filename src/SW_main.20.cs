@@ -449,12 +449,13 @@ namespace SpinWorks {
         /// 12*11/2 = 66 pairs.
         /// </summary>
         private void MenuSpinSystemEditJ_Click(object sender, EventArgs e) {
-            Int32[] orow = new int[66];
-            Int32[] ocol = new int[66];
+            int nslots = Math.Max(66, sp.n_shifts * sp.n_shifts);
+            Int32[] orow = new int[nslots];
+            Int32[] ocol = new int[nslots];
             int i = 0;
             bool ok_flag;
 
-            JCouplingDialog jdlg = new JCouplingDialog(66);
+            JCouplingDialog jdlg = new JCouplingDialog(nslots);
             if (font_height == 14 || font_height == 16) jdlg.Font = new Font("Microsoft Sans Serif", 11F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
 
             for (int krow = 0; krow < sp.n_shifts; krow++) {
@@ -537,11 +538,12 @@ namespace SpinWorks {
         // ******** MenuSpinSystemEditD_Click (send, EventsArgs e) ***********
 
         private void MenuSpinSystemEditD_Click(object sender, EventArgs e) {
-            Int32[] orow = new int[66];
-            Int32[] ocol = new int[66];
+            int nslots = Math.Max(66, sp.n_shifts * (sp.n_shifts + 1) / 2);
+            Int32[] orow = new int[nslots];
+            Int32[] ocol = new int[nslots];
             int i = 0;
 
-            DCouplingDialog ddlg = new DCouplingDialog(66);
+            DCouplingDialog ddlg = new DCouplingDialog(nslots);
             if (font_height == 14 || font_height == 16) ddlg.Font = new Font("Microsoft Sans Serif", 11F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
 
             for (int krow = 0; krow < sp.n_shifts; krow++) {
