@@ -349,6 +349,7 @@ if(Math.Abs(q_f2.SF-temp_double)>0.0000001 && temp_double!=0)
 
 try{p.fcor=Convert.ToDouble(proc_param_editor.fpcor,num_format);}catch(Exception ex){MessageBox.Show(ex.Message);}
 try{p_f1.fcor=Convert.ToDouble(proc_param_editor.fpcor_f1,num_format);}catch(Exception ex){MessageBox.Show(ex.Message);}
+try{p_f2.fcor=Convert.ToDouble(proc_param_editor.fpcor_f2,num_format);}catch(Exception ex){MessageBox.Show(ex.Message);}
 p.REVERSE=proc_param_editor.reverse;
 p_f1.REVERSE=proc_param_editor.reverse_f1;
 p_f2.REVERSE=proc_param_editor.reverse_f2;
