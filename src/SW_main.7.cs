@@ -576,7 +576,7 @@ namespace SpinWorks
 
                     if (q.data_mode == 2 && gp.mode_3D == 1)
                     {
-                        SpinWorks.Proc_2D.phase_columns(gp, p, q, p_f1, q_f2);
+                        SpinWorks.Proc_2D.phase_columns(gp, p, q, p_f2, q_f2);
                     }
                     else
                     {
