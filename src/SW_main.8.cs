@@ -647,6 +647,7 @@ namespace SpinWorks
             try
             {
                 fi = new FileInfo(q.data_folder + fd.phase_fid_file_inout);
+                count = (int)fi.Length / 4;
             }
             catch (Exception ex)
             {
@@ -659,7 +660,6 @@ namespace SpinWorks
             // The file must hold q_f1.TD/2 rows of q.TD 32-bit ints, half the 2D rows, as one
             // output of split_t1_event does. For example, q.TD = 1024 and q_f1.TD = 256 need
             // 131072 ints, or 524288 bytes.
-            count = (int)fi.Length / 4;
              if (count != (q.TD * q_f1.TD / 2))
             {
               MessageBox.Show(string.Format("phase_fid_file_event(): Inconsistent size!:\n{0} points",
