@@ -801,7 +801,7 @@ namespace SpinWorks
             graph_util.draw_spect(grBm, gp.freq1, gp.freq2, gp.expt_scale, 0, gp.expt_y_offset,
                 gp.dxsize, gp.dysize, gp.data_array, 2, gp.spect_colour, gp, q);
             if (gp.calc_array != null && gp.show_simulated)
-                graph_util.draw_spect(grBm, gp.freq1, gp.freq2, gp.calc_scale, 0, gp.calc_y_offset,
+                graph_util.draw_spect(grBm, gp.freq1, gp.freq2, sim_scale, 0, gp.calc_y_offset,
                     gp.dxsize, gp.dysize, gp.calc_array, 2, Color.CornflowerBlue, gp, q);
             if (gp.data_array != null)
                 if (gp.integ_mode || gp.show_integrals)
