@@ -180,7 +180,7 @@ namespace SpinWorks {
 				if (Math.Abs(sf - q.SFO1) > 0.0000001) {
 					p.SFO1 = q.SFO1;
 					
-					q.SF = q.SFO1 + ((q.SFO1 * q.SW / (2)) - q.offset) / 1e6;
+					q.SF = q.SFO1 + ((new_sw / (2)) - q.offset) / 1e6;
 					p.SF = q.SF;
 					q.SW = new_sw / new_sf;
 					p.SW = q.SW;
