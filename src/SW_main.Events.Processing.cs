@@ -774,7 +774,7 @@ namespace SpinWorks {
 					tmp_array[j] = gp.rows_real[j, i];
 					tmp_i_array[j] = gp.irows_real[j, i];
 				}
-				baseline.whittaker_bl(tmp_array, tmp_i_array, p_f1.SI, p_f1.baseline_filter, 
+				baseline.whittaker_bl(tmp_array, tmp_i_array, q_f1.SI, p_f1.baseline_filter, 
 										p_f1.baseline_thresh, p_f1.baseline_lambda);
 				for (int j = 0; j < q_f1.SI; j++) {
 					gp.rows_real[j, i] = (float)tmp_array[j];
