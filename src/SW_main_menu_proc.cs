@@ -521,7 +521,7 @@ namespace SpinWorks {
 			string filename1 = q.data_folder + "ext_proc_par";
 			string filename2 = q.data_folder + "SW_ser";
 
-			string Exe_File = "C:\\Users\\jdoe\\My Documents\\Visual Studio 10\\Projects\\SpinWorks\\Release\\ext_2D_proc.exe";
+			string Exe_File = System.IO.Path.Combine(Application.StartupPath, "ext_2D_proc.exe");
 			string obj = String.Format("\"{0}\" \"{1}\"", filename1, filename2);
 			// Process.Start returns without waiting, so the parameters below are copied and saved
 			// before the external program finishes.
