@@ -301,7 +301,7 @@ namespace SpinWorks
 			}
 			// The FID is interleaved re/im, so TD is twice the point count.
 			q.TD = (int)(2 * size);
-			// Uses p.SI before it is doubled below, so hzperpt reflects the previous size.
+			// Provisional value from the current p.SI; it is set again once SI is final below.
 			q.hzperpt = sw / p.SI ;
 			q.SW_Hz = sw;
 			// Sets the reference at the carrier, with the display range ±sw/2, unless Simpson
@@ -323,6 +323,7 @@ namespace SpinWorks
 			// 1024 gives 4096.
 			while (p.SI < size)
 				p.SI = p.SI * 2;
+			q.hzperpt = sw / p.SI ;
             util.alloc_proc(gp, p, q);
 
             // Scales the largest absolute real or imaginary point to 5e6; an all-zero signal gives
