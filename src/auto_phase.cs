@@ -244,7 +244,7 @@ namespace SpinWorks
             {
                 mag += phase_integ(ref_peak, j_index - 1, gp, q);
             }
-            if (j_index != k && j_index != i_index)
+            if (j_index != k - 1 && j_index != i_index)
             {
                 mag += phase_integ(ref_peak, j_index + 1, gp, q);
             }
@@ -283,7 +283,7 @@ namespace SpinWorks
                 {
                     mag_diff += phase_integ(ref_peak, j_index - 1, gp, q);
                 }
-                if (j_index != k && j_index != i_index)
+                if (j_index != k - 1 && j_index != i_index)
                 {
                     mag_diff += phase_integ(ref_peak, j_index + 1, gp, q);
                 }
