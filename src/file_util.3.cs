@@ -108,9 +108,17 @@ namespace SpinWorks
             // change from one block to the next.
             for (int i_ser = 0; i_ser < q_f1.TD; i_ser++)
             {
-                for (j = 0; j < 28; j++)
+                try
                 {
-                    bytes2[j] = binReader.ReadByte();
+                    for (j = 0; j < 28; j++)
+                    {
+                        bytes2[j] = binReader.ReadByte();
+                    }
+                }
+                catch (Exception e)
+                {
+                    util.show_and_log("get_varian_ser():  " + file_name, e.Message);
+                    break;
                 }
 
                 if (!SW_main.BIG_ENDIAN)
@@ -158,6 +166,7 @@ namespace SpinWorks
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                             util.log_error("get_varian_ser():  " + file_name + e.Message);
+                            broke_out = true;
                             break;
                         }
                     }
@@ -234,7 +243,7 @@ namespace SpinWorks
                     }
                 }
 
-                // Ends the read after a short integer block. Rows not read keep the zeros from the
+                // Ends the read after a short block. Rows not read keep the zeros from the
                 // allocation.
                 if (broke_out)
                 {

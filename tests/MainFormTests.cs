@@ -387,5 +387,26 @@ namespace SW.Tests
             Assert.Equal(Index(Big), Env.MaxIndex(gp.data_array, q.SI));
             Assert.Equal(0, shown);
         }
+
+        [Fact]
+        public void Varian_2D_stopped_early_opens_with_the_increments_it_holds()
+        {
+            // ni 4 (8 FIDs), but the acquisition stopped after 2: its file holds two blocks.
+            string exp = Path.Combine(dir, "v2.fid");
+            Directory.CreateDirectory(exp);
+            File.WriteAllText(Path.Combine(exp, "procpar"), "sfrq\n1 400.0\nnp\n1 512\nfn\n1 512\nsw\n1 8000.0\n" +
+                "rfl\n1 4000.0\nrfp\n1 0\nni\n1 4\nsw1\n1 4000.0\nrfl1\n1 2000.0\nrfp1\n1 0\n");
+            var fileHeader = new double[8];
+            fileHeader[0] = 8;
+            var blockHeader = new double[7];
+            blockHeader[0] = 4;  // status 4 in the second half of the first word: 32-bit integers
+            var fid = Fid(256, 8000.0, Big, -1).ToArray();
+            Env.WriteInts(Path.Combine(exp, "fid"), fileHeader.Concat(blockHeader).Concat(fid).Concat(blockHeader).Concat(fid), bigEndian: true);
+            Call(form, "OpenSelectedFile", Path.Combine(exp, "fid"));
+            Assert.Equal(1, q.data_mode);
+            Assert.Equal(3, gp.display_mode);  // the FIDs
+            Assert.Equal(fid[0], gp.ser[1, 0], 0);
+            Assert.Equal(0.0, gp.ser[2, 0]);
+        }
     }
 }
