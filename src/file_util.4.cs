@@ -78,7 +78,7 @@ internal static partial class file_util
             sWriter.WriteLine(String.Format(SW_main.num_format, "data_max= {0:F2}", gp.data_max));
             sWriter.WriteLine(String.Format(SW_main.num_format, "freq1= {0:F4}", gp.freq1));
             sWriter.WriteLine(String.Format(SW_main.num_format, "freq2= {0:F4}", gp.freq2));
-            // integ_scale is read back into gp.spect_scale, not into gp.integ_scale.
+            // integ_scale is read back into gp.integ_scale.
             sWriter.WriteLine(String.Format(SW_main.num_format, "integ_scale= {0:F12}",
                                  gp.integ_scale));
             sWriter.WriteLine(String.Format(SW_main.num_format, "integ_cal= {0:F12}",
@@ -400,7 +400,7 @@ internal static partial class file_util
                 {
                     if (String.Equals(fields[0], "integ_scale"))
                     {
-                        gp.spect_scale = Convert.ToDouble(fields[1],myInfo);
+                        gp.integ_scale = Convert.ToDouble(fields[1],myInfo);
                     }
                 }
                 catch (Exception e)

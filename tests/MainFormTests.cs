@@ -249,11 +249,14 @@ namespace SW.Tests
         {
             OpenAndProcess();
             double[] saved = gp.data_array.Take(q.SI).ToArray();
+            gp.integ_scale = 0.25;
             Click("MenuFileSaveProcessed_Click");
             Assert.True(File.Exists(q.data_folder + "spectrum.dx"));
             Array.Clear(gp.data_array, 0, q.SI);
+            gp.integ_scale = 1.0;
             Click("MenuFileReadProcessed_Click");
             Assert.Equal(saved, gp.data_array.Take(q.SI));
+            Assert.Equal(0.25, gp.integ_scale);
             Call(form, "OpenSelectedFile", q.data_folder + "spectrum.dx");  // JCAMP-DX beside acqus
             Assert.Equal(4, q.data_type);
             Assert.Equal(Index(Big), Env.MaxIndex(gp.data_array, q.SI));
