@@ -271,8 +271,8 @@ namespace SpinWorks
                     {
                         for(j = 0; j < q.SI; j++)
                         {
-                            // This matrix is written without dividing by scale_factor.
-                            writer.Write((int) (gp.irows_real[i, j]));
+                            // This matrix is divided by scale_factor like the others.
+                            writer.Write((int) (gp.irows_real[i, j]/scale_factor));
                             bytes_written += 4;
                         }
                     }
@@ -307,8 +307,8 @@ namespace SpinWorks
                     {
                         for(j = 0; j < q.SI; j++)
                         {
-                            // This matrix is written without dividing by scale_factor.
-                            writer.Write((int) (gp.irows_imag[i, j]));
+                            // This matrix is divided by scale_factor like the others.
+                            writer.Write((int) (gp.irows_imag[i, j]/scale_factor));
                             bytes_written += 4;
                         }
                     }
