@@ -532,6 +532,8 @@ namespace SpinWorks
 				nBytes++;
 				i++;
 			}
+			theBinFile.Close ();
+			theFileStream.Close ();
 			// Magic Word
 			int		magicWord;
 			try 
