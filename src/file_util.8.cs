@@ -15,12 +15,13 @@ namespace SpinWorks
             Int32 i, count = 0;
 
             Byte[] fileContents;
-            FileInfo f = new FileInfo(FileName);
-            fileContents = new Byte[f.Length];
+            FileInfo f;
 
             System.IO.FileStream fs;
             try
             {
+                f = new FileInfo(FileName);
+                fileContents = new Byte[f.Length];
                 fs = new FileStream(FileName, FileMode.Open, FileAccess.Read);
             }
             catch (Exception ex)
