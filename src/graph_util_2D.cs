@@ -442,7 +442,7 @@ namespace SpinWorks
             if (!ovl.new_2D_view)
             {
                 y = ovl_pix[0].y;
-                for (i = 0; i < pix_count && i < MAX_PIXELS; i++)
+                for (i = 0; i < ovl.pix_count && i < MAX_PIXELS; i++)
                 {
                     if (ovl_pix[i].l == 1 && ovl_pix[i].k == 1 && Math.Abs(ovl_pix[i].y - y) == 1)
                     {
@@ -461,7 +461,7 @@ namespace SpinWorks
             }
 
             // Reset the cache before rebuilding it.
-            for (i = 0; i < pix_count; i++)
+            for (i = 0; i < ovl.pix_count; i++)
             {
                 ovl_pix[i].blue = gp.back_colour.B;
                 ovl_pix[i].red = gp.back_colour.R;
@@ -471,7 +471,7 @@ namespace SpinWorks
                 ovl_pix[i].k = 0;
                 ovl_pix[i].l = 0;
             }
-            pix_count = 0;
+            ovl.pix_count = 0;
 
             int n, p, q, r;
             try
@@ -582,32 +582,32 @@ namespace SpinWorks
                             l = y;
                             m = level;
 
-                            if (pix_count >= MAX_PIXELS)
+                            if (ovl.pix_count >= MAX_PIXELS)
                                 break;
-                            ovl_pix[pix_count].x = x;
-                            ovl_pix[pix_count].y = y;
-                            ovl_pix[pix_count].l = b;
-                            ovl_pix[pix_count].k = a;
+                            ovl_pix[ovl.pix_count].x = x;
+                            ovl_pix[ovl.pix_count].y = y;
+                            ovl_pix[ovl.pix_count].l = b;
+                            ovl_pix[ovl.pix_count].k = a;
                             if (xy[i - 2 * q, j - 2 * n] >= 0)
                             {
-                                ovl_pix[pix_count].red = ovl.pos_level[level].red;
-                                ovl_pix[pix_count].blue = ovl.pos_level[level].blue;
-                                ovl_pix[pix_count].green = ovl.pos_level[level].green;
-                                pix_count++;
+                                ovl_pix[ovl.pix_count].red = ovl.pos_level[level].red;
+                                ovl_pix[ovl.pix_count].blue = ovl.pos_level[level].blue;
+                                ovl_pix[ovl.pix_count].green = ovl.pos_level[level].green;
+                                ovl.pix_count++;
                             }
                             else if (xy[i - 2 * q, j - 2 * n] <= 0 && !ovl.pos_only)
                             {
-                                ovl_pix[pix_count].red = ovl.neg_level[level].red;
-                                ovl_pix[pix_count].blue = ovl.neg_level[level].blue;
-                                ovl_pix[pix_count].green = ovl.neg_level[level].green;
-                                pix_count++;
+                                ovl_pix[ovl.pix_count].red = ovl.neg_level[level].red;
+                                ovl_pix[ovl.pix_count].blue = ovl.neg_level[level].blue;
+                                ovl_pix[ovl.pix_count].green = ovl.neg_level[level].green;
+                                ovl.pix_count++;
                             }
                         }
                     }
                 }
             }
 
-            if (pix_count >= MAX_PIXELS)
+            if (ovl.pix_count >= MAX_PIXELS)
                 MessageBox.Show("Display buffer exceeded (3)\nRaise the floor!");
 
             pen.Dispose();
