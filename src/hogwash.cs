@@ -285,7 +285,8 @@ namespace SpinWorks
 			}
 			else  // extracted mask
 			{
-				extmask(gp, q); 
+				if (extmask(gp, q) < 0)
+					return;
 			}
 
 			// The first scan only sets the threshold. For example, threshold 0.05 with a maximum
@@ -512,8 +513,8 @@ namespace SpinWorks
 
 			// set symmetric range parameter
 			range = gp.mask_points_f1;
-			if (range > q_ind.SI / 2)
-				range = q_ind.SI / 2;
+			if (range >= q_ind.SI / 2)
+				range = q_ind.SI / 2 - 1;
 
 			// free room for mask
 			util.free_proc_buffer(gp);
