@@ -112,7 +112,7 @@ namespace SpinWorks
                     // including stripped "##$" exchange keys, are passed over.
                     SpinLine = SpinLine.TrimStart('#');
                     tokens = SpinLine.Split(splitChars, StringSplitOptions.RemoveEmptyEntries);
-                    if (tokens[0].Length != 0 && tokens.Length == 2)
+                    if (tokens.Length == 2 && tokens[0].Length != 0)
                     {
                         try
                         {
@@ -290,7 +290,7 @@ namespace SpinWorks
 
                             // The optional "name" label is what the j(), d() and v() forms look
                             // up.
-                            if (string.Equals(tokens[2], "name"))
+                            if (tokens.Length > 3 && string.Equals(tokens[2], "name"))
                             {
                                 sp.shifts[i].label = tokens[3];
                             }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using SpinWorks;
 using Xunit;
 
@@ -72,6 +73,23 @@ namespace SW.Tests
             Click("MenuSimulationLoadOptimized_Click");
             // 1108 = (vA + 1000)/2 + (sqrt((vA - 1000)^2 + 100) + 10)/2
             Assert.Equal(1000 + (206.0 * 206.0 - 100) / 412, sp.shifts[0].freq, 3);
+            Assert.Equal(0, shown);
+        }
+
+        [Fact]
+        public void Spin_system_read_by_hand_takes_a_line_of_hashes_and_a_shift_with_no_name()
+        {
+            TwoSpins(1100.0, 1000.0, 10.0);
+            string file = Path.Combine(dir, "by_hand");
+            File.WriteAllLines(file, new[] { "####" }.Concat(File.ReadAllLines(gp.scratch_folder + SW_main.sep + "spin_system")
+                .Select(line => line.Replace("  name=B", "").Replace("j(A,B)", "12"))));
+            ss_util.init_sim(sim_par.MAX_SHIFTS, sp);
+            MethodInfo read = form.GetType().GetMethod("MenuFileReadSpinSystem_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+            shown += Env.ClosingMessageBoxes(() => read.Invoke(form, new object[] { form, EventArgs.Empty }), file);
+            Assert.Equal(2, sp.n_shifts);
+            Assert.Equal("A", sp.shifts[0].label);
+            Assert.Equal(1000.0, sp.shifts[1].freq);
+            Assert.Equal(10.0, sp.j_coupling.value[0, 1]);
             Assert.Equal(0, shown);
         }
 
