@@ -831,8 +831,7 @@ namespace SpinWorks
 
         /// <summary>
         /// Sums rows_real over an inclusive rectangle, with the bounds swapped into order first.
-        /// Index 0 and indices at or past SI end the loop, so any range that starts at 0 sums
-        /// nothing.
+        /// Negative indices and indices at or past SI end the loop.
         /// </summary>
         public static double integ_2D(int p1, int p2, int p1_ind, int p2_ind, global_par gp, data_par q, data_par q_ind)
         {
@@ -854,9 +853,9 @@ namespace SpinWorks
 
             double y = 0.0;
 
-            for (m = p1; m <= p2 && m > 0 && m < q.SI ; m++)
+            for (m = p1; m <= p2 && m >= 0 && m < q.SI ; m++)
             {
-                for (n = p1_ind; n <= p2_ind && n > 0 && n < q_ind.SI; n++)
+                for (n = p1_ind; n <= p2_ind && n >= 0 && n < q_ind.SI; n++)
                     y = y + gp.rows_real[n, m];
             }
 
