@@ -885,7 +885,7 @@ namespace SpinWorks
 							temp[k] = gp.rows_real[k, j];
 							temp_i[k] = gp.irows_real[k, j];
 						}
-						baseline.whittaker_bl(temp, temp_i, p_f2.SI, p_f2.baseline_filter, p_f2.baseline_thresh, p_f2.baseline_lambda);
+						baseline.whittaker_bl(temp, temp_i, q_f2.SI, p_f2.baseline_filter, p_f2.baseline_thresh, p_f2.baseline_lambda);
 						for (k = 0; k < q_f2.SI; k++)
 						{
 							// The plane buffers are float, so the corrected doubles are narrowed
@@ -915,7 +915,7 @@ namespace SpinWorks
 							temp[k] = gp.rows_real[k, j];
 							temp_i[k] = gp.irows_real[k, j];
 						}
-						baseline.whittaker_bl(temp, temp_i, p_f1.SI, p_f1.baseline_filter, p_f1.baseline_thresh, p_f1.baseline_lambda);
+						baseline.whittaker_bl(temp, temp_i, q_f1.SI, p_f1.baseline_filter, p_f1.baseline_thresh, p_f1.baseline_lambda);
 						for (k = 0; k < q_f1.SI; k++)
 						{
 							gp.rows_real[k, j] = (float)temp[k];
