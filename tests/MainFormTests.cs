@@ -215,6 +215,10 @@ namespace SW.Tests
             Assert.Equal(1, shown);  // the count found
             Assert.Equal(2, gp.n_peaks);
             Assert.Equal(new[] { Index(Big), Index(Small) }, gp.peaks.Take(2).Select(pk => Index(pk.freq)).OrderBy(i => i));
+            // One picked by hand (right click) at the first point, where no line is, stays there.
+            Call(form, "DrawingPanel_MouseUp", form, new MouseEventArgs(MouseButtons.Right, 1, 0, 100, 0));
+            Assert.Equal(3, gp.n_peaks);
+            Assert.Equal(gp.freq1, gp.peaks[2].freq);
         }
 
         [Fact]
@@ -245,11 +249,14 @@ namespace SW.Tests
         {
             OpenAndProcess();
             double[] saved = gp.data_array.Take(q.SI).ToArray();
+            gp.integ_scale = 0.25;
             Click("MenuFileSaveProcessed_Click");
             Assert.True(File.Exists(q.data_folder + "spectrum.dx"));
             Array.Clear(gp.data_array, 0, q.SI);
+            gp.integ_scale = 1.0;
             Click("MenuFileReadProcessed_Click");
             Assert.Equal(saved, gp.data_array.Take(q.SI));
+            Assert.Equal(0.25, gp.integ_scale);
             Call(form, "OpenSelectedFile", q.data_folder + "spectrum.dx");  // JCAMP-DX beside acqus
             Assert.Equal(4, q.data_type);
             Assert.Equal(Index(Big), Env.MaxIndex(gp.data_array, q.SI));
@@ -382,6 +389,27 @@ namespace SW.Tests
             Click("ProcessButton_Click");
             Assert.Equal(Index(Big), Env.MaxIndex(gp.data_array, q.SI));
             Assert.Equal(0, shown);
+        }
+
+        [Fact]
+        public void Varian_2D_stopped_early_opens_with_the_increments_it_holds()
+        {
+            // ni 4 (8 FIDs), but the acquisition stopped after 2: its file holds two blocks.
+            string exp = Path.Combine(dir, "v2.fid");
+            Directory.CreateDirectory(exp);
+            File.WriteAllText(Path.Combine(exp, "procpar"), "sfrq\n1 400.0\nnp\n1 512\nfn\n1 512\nsw\n1 8000.0\n" +
+                "rfl\n1 4000.0\nrfp\n1 0\nni\n1 4\nsw1\n1 4000.0\nrfl1\n1 2000.0\nrfp1\n1 0\n");
+            var fileHeader = new double[8];
+            fileHeader[0] = 8;
+            var blockHeader = new double[7];
+            blockHeader[0] = 4;  // status 4 in the second half of the first word: 32-bit integers
+            var fid = Fid(256, 8000.0, Big, -1).ToArray();
+            Env.WriteInts(Path.Combine(exp, "fid"), fileHeader.Concat(blockHeader).Concat(fid).Concat(blockHeader).Concat(fid), bigEndian: true);
+            Call(form, "OpenSelectedFile", Path.Combine(exp, "fid"));
+            Assert.Equal(1, q.data_mode);
+            Assert.Equal(3, gp.display_mode);  // the FIDs
+            Assert.Equal(fid[0], gp.ser[1, 0], 0);
+            Assert.Equal(0.0, gp.ser[2, 0]);
         }
     }
 }
