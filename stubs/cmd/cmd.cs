@@ -1,5 +1,5 @@
 // Stand-in for Windows' cmd.exe, for Linux/Mono. It handles exactly the three command lines the
-// program builds to run its simulators (src/SW_main.11.cs). Mono hands a command line over split
+// program builds to run its simulators (src/SW_main.SimulationMenu.cs). Mono hands a command line over split
 // by Windows' rules with the quotes removed, so the items are joined again; the program is the
 // text up to ".exe", and the rest is split at blanks (so only the module path may hold one):
 //   /c<module>/sim_main.exe <scratch>/sim_file

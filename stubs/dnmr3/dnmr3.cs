@@ -1,5 +1,5 @@
 // Stand-in for DNMR3 (dnmr3.exe), the exchange lineshape program the program runs through
-// cmd.exe (src/SW_main.11.cs) with dnmr.mch (written by ss_util.dnmr_out) on its standard input
+// cmd.exe (src/SW_main.SimulationMenu.cs) with dnmr.mch (written by ss_util.dnmr_out) on its standard input
 // and its standard output going to sim_out.txt. Written from the program's writer and reader.
 // It writes the spectrum to C:/Temp/dnmr.out relative to the working directory, as the program
 // reads it: SI lines "<Hz> <intensity>", point 0 at the offset, the largest intensity 1

@@ -1,5 +1,5 @@
 // Stand-in for MEXICO (mexico.exe), the exchange lineshape program the program runs through
-// cmd.exe (src/SW_main.11.cs) as "mexico.exe <mexico.mch> <mex_out.txt> <mex_1r>", its standard
+// cmd.exe (src/SW_main.SimulationMenu.cs) as "mexico.exe <mexico.mch> <mex_out.txt> <mex_1r>", its standard
 // output going to sim_out.txt. Written from the program's writer (ss_util.mex_out) and reader
 // (ss_util.get_1r). It writes mex_1r as SI little-endian 32-bit integers, point 0 at OFFSET, the
 // largest 1e7, and a site table to mex_out.txt. Lineshape shared with dnmr3.exe

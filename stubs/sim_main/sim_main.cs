@@ -1,5 +1,5 @@
 // Stand-in for NUMMRIT (sim_main.exe), the spin-system simulator the program runs through cmd.exe
-// (src/SW_main.11.cs) as "sim_main.exe <scratch>/sim_file". Written from the program's writers
+// (src/SW_main.SimulationMenu.cs) as "sim_main.exe <scratch>/sim_file". Written from the program's writers
 // (ss_util.write_spins, put_trans) and readers (get_trans, get_opt, get_at_file).
 // sim_file holds four paths: spin system, listing, TRANS01, assigned transitions.
 //   - Spin 1/2 only, at most MAX_SPINS spins: exact diagonalisation (Jacobi) in the product basis,
