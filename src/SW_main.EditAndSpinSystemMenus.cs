@@ -400,7 +400,7 @@ namespace SpinWorks {
             string path;
 
             // An empty spin system is initialised first so the dialog has shifts to show.
-            if (sp.n_shifts == 0) ss_util.init_sim(12, sp);
+            if (sp.n_shifts == 0) ss_util.init_sim(sim_par.MAX_SHIFTS, sp);
 
             // The spectrometer frequency goes to the dialog and is also shown on its label to 4
             // decimals.

@@ -40,7 +40,7 @@ namespace SpinWorks
             // traces, 32 print boxes; counts in gp above these overflow the arrays.
             pos_level = new level[16];
             neg_level = new level[16];
-            peaks = new peak_info[4000];
+            peaks = new peak_info[PeakPick.MAX_PEAKS];
             integrals = new integ_info[1024];
             stack_trace = new trace[1024];
             print_inset_box = new box[32];

@@ -454,7 +454,7 @@ namespace SpinWorks
 			// peaks, decon_peaks, calc_peaks, integrals, stack_trace and print_inset_box are
 			// allocated as arrays of empty slots; elements stay null until filled, and n_peaks,
 			// n_decon_peaks, n_integrals, n_traces and n_boxes count the filled ones.
-			peaks = new peak_info[4000];
+			peaks = new peak_info[PeakPick.MAX_PEAKS];
 			decon_peaks = new peak_info[20];
 			calc_peaks = new transitions[80000];
 

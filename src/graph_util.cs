@@ -1628,8 +1628,8 @@ namespace SpinWorks
 		{
 
 			// Positions are kept for at most 4000 peaks.
-			int[] xpos = new int[4000];
-			int[] xpos2 = new int[4000];
+			int[] xpos = new int[PeakPick.MAX_PEAKS];
+			int[] xpos2 = new int[PeakPick.MAX_PEAKS];
 
 			int i_pos;
 			int k;

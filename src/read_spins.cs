@@ -75,7 +75,7 @@ namespace SpinWorks
             i = 0;
             section = 0;
             sp.n_shifts = 0;
-            ss_util.init_sim(12, sp);
+            ss_util.init_sim(sim_par.MAX_SHIFTS, sp);
 
             while ((SpinLine = SpinFile.ReadLine()) != null) 
             {
