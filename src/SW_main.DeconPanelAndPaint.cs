@@ -529,7 +529,7 @@ public partial class SW_main : System.Windows.Forms.Form
             WindowState = FormWindowState.Maximized;
         this.SW_main_Resize();
         // Taken once the settings are loaded, so a workspace not used yet starts as the program does.
-        ws = new WorkSpace[7];
+        ws = new WorkSpace[MAX_WS];
         for (i=0; i<7; i++) {
             ws[i] = new WorkSpace(gp, p, q, p_f1, q_f1, sp);
             ws[i].has_data = false;

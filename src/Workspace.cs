@@ -38,12 +38,12 @@ namespace SpinWorks
 
             // Fixed capacities: 16 contour levels per sign, 4000 peaks, 1024 integrals, 1024
             // traces, 32 print boxes; counts in gp above these overflow the arrays.
-            pos_level = new level[16];
-            neg_level = new level[16];
+            pos_level = new level[SW_main.MAX_LEVELS];
+            neg_level = new level[SW_main.MAX_LEVELS];
             peaks = new peak_info[PeakPick.MAX_PEAKS];
-            integrals = new integ_info[1024];
-            stack_trace = new trace[1024];
-            print_inset_box = new box[32];
+            integrals = new integ_info[SW_main.MAX_INTEGRALS];
+            stack_trace = new trace[SW_main.MAX_TRACES];
+            print_inset_box = new box[SW_main.MAX_BOXES];
 
 
             for (int i = 0; i < 16; i++)

@@ -449,13 +449,13 @@ namespace SpinWorks
 			this.row_scale = new double[32];
 			// Only 16 positive and 16 negative levels exist, matching the n_levels default; a
 			// larger n_levels needs larger arrays, and the loop below must fill the same count.
-			this.pos_level = new level[16];
-			this.neg_level = new level[16];
+			this.pos_level = new level[SW_main.MAX_LEVELS];
+			this.neg_level = new level[SW_main.MAX_LEVELS];
 			// peaks, decon_peaks, calc_peaks, integrals, stack_trace and print_inset_box are
 			// allocated as arrays of empty slots; elements stay null until filled, and n_peaks,
 			// n_decon_peaks, n_integrals, n_traces and n_boxes count the filled ones.
 			peaks = new peak_info[PeakPick.MAX_PEAKS];
-			decon_peaks = new peak_info[20];
+			decon_peaks = new peak_info[DeconUtil.MAX_PEAKS];
 			calc_peaks = new transitions[80000];
 
 			n_segments = 0;
@@ -490,9 +490,9 @@ namespace SpinWorks
 			threshold_f2 = 0.05;
 			hw_shape_f2 = 1;
 
-			integrals = new integ_info[1024];
-			stack_trace = new trace[1024];
-			print_inset_box = new box[32];
+			integrals = new integ_info[SW_main.MAX_INTEGRALS];
+			stack_trace = new trace[SW_main.MAX_TRACES];
+			print_inset_box = new box[SW_main.MAX_BOXES];
 
 			// The level arrays get real objects up front, unlike the other tables, so code can
 			// write into pos_level[i] and neg_level[i] without a null check.
@@ -504,8 +504,8 @@ namespace SpinWorks
 			// These two segment arrays are the largest allocations in the class and are made only
 			// here; new_data and new_ws reset n_segments and n_segments_neg to zero and reuse the
 			// same storage.
-			this.seg_pos = new segment[300000];
-			this.seg_neg = new segment[300000];
+			this.seg_pos = new segment[contour.MAX_SEGMENTS];
+			this.seg_neg = new segment[contour.MAX_SEGMENTS];
 		}
 
 		/// <summary>

@@ -58,8 +58,8 @@ namespace SpinWorks
             }
             // Sixteen positive and sixteen negative levels are created up front, so every slot is
             // non-null.
-            pos_level = new level[16];
-            neg_level = new level[16];
+            pos_level = new level[SW_main.MAX_LEVELS];
+            neg_level = new level[SW_main.MAX_LEVELS];
             for (int i = 0; i < 16; i++)
             {
                 pos_level[i] = new level();
@@ -67,8 +67,8 @@ namespace SpinWorks
             }
             // Segment slots start as null. n_segments and n_segments_neg give how many are in use,
             // up to 300000.
-            seg_pos = new segment[300000];
-            seg_neg = new segment[300000];
+            seg_pos = new segment[contour.MAX_SEGMENTS];
+            seg_neg = new segment[contour.MAX_SEGMENTS];
             folder = q.data_folder;
             title = _gp.plot_title;
         }
