@@ -67,7 +67,7 @@ namespace SpinWorks {
                 // Each numeric field is parsed on its own. A bad entry shows a message and keeps
                 // its old value while the other fields are still applied. For example, "18.5"
                 // stores 185.
-                gp.plot_xsize = (double)Convert.ToDouble(par_dlg.plot_width, num_format) * 10.0;
+                gp.plot_xsize = Convert.ToDouble(par_dlg.plot_width, num_format) * 10.0;
             } catch (Exception ex2) {
                 MessageBox.Show("illegal plot width entry \n" + ex2.Message);
             }
@@ -254,19 +254,19 @@ namespace SpinWorks {
             try {
                 // As with plot options, each field is parsed separately, and a failed parse leaves
                 // only that value unchanged.
-                gp.loop_gain = (double)Convert.ToDouble(hw_par_dlg.loop_gain, num_format);
+                gp.loop_gain = Convert.ToDouble(hw_par_dlg.loop_gain, num_format);
             } catch (Exception ex2) {
                 MessageBox.Show("Bad loop gain value \n" + ex2.Message);
             }
 
             try {
-                gp.threshold = (double)Convert.ToDouble(hw_par_dlg.threshold, num_format);
+                gp.threshold = Convert.ToDouble(hw_par_dlg.threshold, num_format);
             } catch (Exception ex2) {
                 MessageBox.Show("Bad  threshold value \n" + ex2.Message);
             }
 
             try {
-                gp.rec_width = (double)Convert.ToDouble(hw_par_dlg.rec_width, num_format);
+                gp.rec_width = Convert.ToDouble(hw_par_dlg.rec_width, num_format);
             } catch (Exception ex2) {
                 MessageBox.Show("Bad  reconstruction width value \n" + ex2.Message);
             }
@@ -276,19 +276,19 @@ namespace SpinWorks {
             gp.hw_mask_shape = hw_par_dlg.hw_mask_shape;
 
             try {
-                gp.fmask = (double)Convert.ToDouble(hw_par_dlg.fmask, num_format);
+                gp.fmask = Convert.ToDouble(hw_par_dlg.fmask, num_format);
             } catch (Exception ex2) {
                 MessageBox.Show("Bad mask position value \n" + ex2.Message);
             }
 
             try {
-                gp.frange = (double)Convert.ToDouble(hw_par_dlg.frange, num_format);
+                gp.frange = Convert.ToDouble(hw_par_dlg.frange, num_format);
             } catch (Exception ex2) {
                 MessageBox.Show("Bad mask width value   \n" + ex2.Message);
             }
 
             try {
-                gp.syn_mask_width = (double)Convert.ToDouble(hw_par_dlg.syn_mask_width, num_format);
+                gp.syn_mask_width = Convert.ToDouble(hw_par_dlg.syn_mask_width, num_format);
             } catch (Exception ex2) {
                 MessageBox.Show("Bad synthetic mask width value \n" + ex2.Message);
             }
@@ -319,19 +319,19 @@ namespace SpinWorks {
             try {
                 // Bin start, end and width are parsed independently; a bad entry keeps the
                 // previous value for that field alone.
-                gp.bin_start = (double)Convert.ToDouble(bin_par.bin_start, num_format);
+                gp.bin_start = Convert.ToDouble(bin_par.bin_start, num_format);
             } catch (Exception ex2) {
                 MessageBox.Show("Bad bin start value \n" + ex2.Message);
             }
 
             try {
-                gp.bin_end = (double)Convert.ToDouble(bin_par.bin_end, num_format);
+                gp.bin_end = Convert.ToDouble(bin_par.bin_end, num_format);
             } catch (Exception ex2) {
                 MessageBox.Show("Bad bin end value \n" + ex2.Message);
             }
 
             try {
-                gp.bin_width = (double)Convert.ToDouble(bin_par.bin_width, num_format);
+                gp.bin_width = Convert.ToDouble(bin_par.bin_width, num_format);
             } catch (Exception ex2) {
                 MessageBox.Show("Bad bin width value \n" + ex2.Message);
             }
@@ -515,7 +515,7 @@ namespace SpinWorks {
                 try {
                     // A value that fails to parse keeps its old value, but the iterate flag for
                     // that slot is still copied.
-                    sp.j_coupling.value[orow[i], ocol[i]] = (double)Convert.ToDouble(jdlg.coupling[i].Text, num_format);
+                    sp.j_coupling.value[orow[i], ocol[i]] = Convert.ToDouble(jdlg.coupling[i].Text, num_format);
                 } catch (Exception ex1) {
                     util.show_and_log("Error converting: " + jdlg.coupling[i].Text + " to Double", ex1.Message);
                 }
@@ -571,7 +571,7 @@ namespace SpinWorks {
                 try {
                     // Write-back follows the orow/ocol mapping built above, so the slot order here
                     // must match the listing loop.
-                    sp.d_coupling.value[orow[i], ocol[i]] = (double)Convert.ToDouble(ddlg.coupling[i].Text, num_format);
+                    sp.d_coupling.value[orow[i], ocol[i]] = Convert.ToDouble(ddlg.coupling[i].Text, num_format);
                 } catch (Exception ex1) {
                     util.show_and_log("Error converting: " + ddlg.coupling[i].Text + " to Double", ex1.Message);
                 }

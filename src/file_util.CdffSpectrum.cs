@@ -30,7 +30,7 @@ namespace SpinWorks
                 return (-1);
             }
 
-            System.IO.BinaryReader binReader = new BinaryReader((Stream)fs);
+            System.IO.BinaryReader binReader = new BinaryReader(fs);
             for (i = 0; i < f.Length; i++)
             {
                 fileContents[i] = binReader.ReadByte();

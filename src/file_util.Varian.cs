@@ -771,7 +771,7 @@ namespace SpinWorks {
                 return -1;
             }
 
-            BinaryReader br = new BinaryReader((Stream)fs);
+            BinaryReader br = new BinaryReader(fs);
 
             try {
                 // The file header is 32 bytes. It holds nblocks at offset 0, np at 8, a 16-bit
