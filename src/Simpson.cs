@@ -301,8 +301,6 @@ namespace SpinWorks
 			}
 			// The FID is interleaved re/im, so TD is twice the point count.
 			q.TD = (int)(2 * size);
-			// Provisional value from the current p.SI; it is set again once SI is final below.
-			q.hzperpt = sw / p.SI ;
 			q.SW_Hz = sw;
 			// Sets the reference at the carrier, with the display range ±sw/2, unless Simpson
 			// referencing was already applied.
