@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using SpinWorks;
 using Xunit;
 
@@ -84,8 +83,7 @@ namespace SW.Tests
             File.WriteAllLines(file, new[] { "####" }.Concat(File.ReadAllLines(gp.scratch_folder + SW_main.sep + "spin_system")
                 .Select(line => line.Replace("  name=B", "").Replace("j(A,B)", "12"))));
             ss_util.init_sim(sim_par.MAX_SHIFTS, sp);
-            MethodInfo read = form.GetType().GetMethod("MenuFileReadSpinSystem_Click", BindingFlags.NonPublic | BindingFlags.Instance);
-            shown += Env.ClosingMessageBoxes(() => read.Invoke(form, new object[] { form, EventArgs.Empty }), file);
+            ClickChoosing("MenuFileReadSpinSystem_Click", file);
             Assert.Equal(2, sp.n_shifts);
             Assert.Equal("A", sp.shifts[0].label);
             Assert.Equal(1000.0, sp.shifts[1].freq);

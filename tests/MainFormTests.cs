@@ -56,6 +56,13 @@ namespace SW.Tests
 
         void Click(string handler) { Call(form, handler, form, EventArgs.Empty); }
 
+        /// <summary>Runs the handler, whose file dialog is answered with file.</summary>
+        void ClickChoosing(string handler, string file)
+        {
+            MethodInfo m = form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance);
+            shown += Env.ClosingMessageBoxes(() => m.Invoke(form, new object[] { form, EventArgs.Empty }), file);
+        }
+
         /// <summary>A button of the open dialog of type T.</summary>
         void Press<T>(string handler) where T : Form
         {
@@ -273,8 +280,7 @@ namespace SW.Tests
                 .Concat(Enumerable.Range(0, 1024).Select(k => new { w = 2 * Math.PI * Big * k / 8000.0, a = Math.Exp(-k / 200.0) })
                     .Select(z => string.Format(CultureInfo.InvariantCulture, "{0} {1}", z.a * Math.Sin(z.w), z.a * Math.Cos(z.w))))
                 .Concat(new[] { "END" }));
-            MethodInfo read = form.GetType().GetMethod("MenuFileReadSimpsonFID_Click", BindingFlags.NonPublic | BindingFlags.Instance);
-            shown += Env.ClosingMessageBoxes(() => read.Invoke(form, new object[] { form, EventArgs.Empty }), fid);
+            ClickChoosing("MenuFileReadSimpsonFID_Click", fid);
             Assert.Equal(0, q.data_mode);
             Click("ProcessButton_Click");
             Assert.Equal(Index(Big), Env.MaxIndex(gp.data_array, q.SI));
