@@ -1,7 +1,8 @@
 // Stand-in for Windows' cmd.exe, for Linux/Mono. It handles exactly the three command lines the
-// program builds to run its simulators (src/SW_main.SimulationMenu.cs). Mono hands a command line over split
-// by Windows' rules with the quotes removed, so the items are joined again; the program is the
-// text up to ".exe", and the rest is split at blanks (so only the module path may hold one):
+// program builds to run its simulators (src/SW_main.SimulationMenu.cs). Mono hands a command
+// line over split by Windows' rules with the quotes removed, so the items are joined again; the
+// program is the text up to ".exe", and the rest is split at blanks (so only the module path may
+// hold one):
 //   /c<module>/sim_main.exe <scratch>/sim_file
 //   /c<module>/dnmr3.exe <<folder>/dnmr.mch ><folder>/sim_out.txt
 //   /c<module>/mexico.exe <folder>/mexico.mch <folder>/mex_out.txt <folder>/mex_1r ><folder>/sim_out.txt
