@@ -253,12 +253,12 @@ namespace SpinWorks
 					}
 				}
 				
-				// The new row or column becomes the active slice. Its index is stored only while
-				// fewer than MAX_BOXES slices exist.
+				// The new row or column becomes the active slice. It is stored only while fewer
+				// than MAX_BOXES slices exist.
 				if (gp.row_col != 2) {
-					gp.row_scale[gp.nslices] = gp.expt_scale;
-					gp.active_slice = gp.nslices;
 					if(gp.nslices < MAX_BOXES) {
+						gp.row_scale[gp.nslices] = gp.expt_scale;
+						gp.active_slice = gp.nslices;
 						gp.slice_no[gp.nslices++] = ind;
 					}
 				}

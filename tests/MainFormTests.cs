@@ -307,6 +307,20 @@ namespace SW.Tests
         }
 
         [Fact]
+        public void Rows_picked_on_a_2D_map_are_kept_up_to_the_limit()
+        {
+            Open2D("2D", 976.5625);
+            Click("ProcessButton_Click");
+            Call(form, "DrawingPanel_Paint", form, null);
+            var click = new MouseEventArgs(MouseButtons.Right, 1, gp.left_2D + gp.xsize_2D / 2, (gp.top_2D + gp.dysize - gp.bottom_2D) / 2, 0);
+            for (int k = 0; k <= SW_main.MAX_BOXES; k++)
+                Call(form, "DrawingPanel_MouseUp", form, click);
+            Assert.Equal(SW_main.MAX_BOXES, gp.nslices);
+            Assert.Equal(SW_main.MAX_BOXES - 1, gp.active_slice);
+            Assert.Equal(0, shown);
+        }
+
+        [Fact]
         public void Typed_commands_set_the_line_broadening_and_process()
         {
             OpenAndProcess();
