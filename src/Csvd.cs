@@ -581,8 +581,8 @@ namespace SpinWorks
 
          try
          {
-         // These copies are n-by-p, so u is only written for its first p columns. The caller's u
-         // must have at least p columns for the copy-back further down.
+         // These copies are n-by-p. u is copied back for its first ncu columns, so the caller's u
+         // must have at least ncu columns.
          Xr_Array = new double[n, p]; // Real and Imaginary parts of input X
          Xi_Array = new double[n, p];
 
@@ -608,8 +608,8 @@ namespace SpinWorks
     	double[] si_Array = new double[p + n];
     	double[] er_Array = new double[p + n];
     	double[] ei_Array = new double[p + n];
-        double[,] Ur_Array = new double[n, p];
-    	double[,] Ui_Array = new double[n, p];
+        double[,] Ur_Array = new double[n, Math.Max(n, p)];
+    	double[,] Ui_Array = new double[n, Math.Max(n, p)];
     	double[,] Vr_Array = new double[p, p];
     	double[,] Vi_Array = new double[p, p];
         double[] work_r_array = new double[n];
@@ -969,7 +969,7 @@ namespace SpinWorks
 
                        for (ii = 0; ii < n; ii++)
                        {
-                           for (jj = 0; jj < p; jj++)
+                           for (jj = 0; jj < ncu; jj++)
                            {
                                u[ii, jj].r = Ur_Array[ii, jj];
                                u[ii, jj].i = Ui_Array[ii, jj];

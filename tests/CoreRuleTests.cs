@@ -37,6 +37,39 @@ namespace SW.Tests
         }
 
         [Fact]
+        public void Full_u_of_a_tall_matrix_is_unitary_and_rebuilds_the_matrix()
+        {
+            Env.Setup();
+            double[,] re = { { 1, 2 }, { 3, -1 }, { 0.5, 4 } }, im = { { 0, 1 }, { -2, 0 }, { 1, 0.5 } };
+            Func<int, int, Complex[,]> zeros = (n, m) =>
+            {
+                var z = new Complex[n, m];
+                for (int i = 0; i < n; i++) for (int j = 0; j < m; j++) z[i, j] = new Complex(0, 0);
+                return z;
+            };
+            Complex[,] x = zeros(3, 2), u = zeros(3, 3), v = zeros(2, 2);
+            for (int i = 0; i < 3; i++) for (int j = 0; j < 2; j++) x[i, j] = new Complex(re[i, j], im[i, j]);
+            Complex[] s = { new Complex(0, 0), new Complex(0, 0), new Complex(0, 0) }, e = { new Complex(0, 0), new Complex(0, 0), new Complex(0, 0) };
+            Assert.True(Csvd.csvdc_cs_split(x, 3, 2, s, e, u, v, 11, 1e-12));
+            for (int i = 0; i < 3; i++)
+                for (int j = 0; j < 3; j++)
+                {
+                    Complex dot = new Complex(0, 0);
+                    for (int k = 0; k < 3; k++) dot = dot + Complex.conjf(u[k, i]) * u[k, j];
+                    Assert.Equal(i == j ? 1.0 : 0.0, dot.r, 9);
+                    Assert.Equal(0.0, dot.i, 9);
+                }
+            for (int i = 0; i < 3; i++)
+                for (int j = 0; j < 2; j++)
+                {
+                    Complex a = new Complex(0, 0);
+                    for (int k = 0; k < 2; k++) a = a + u[i, k] * s[k] * Complex.conjf(v[j, k]);
+                    Assert.Equal(re[i, j], a.r, 9);
+                    Assert.Equal(im[i, j], a.i, 9);
+                }
+        }
+
+        [Fact]
         public void Workspace_snapshot_keeps_its_own_peak_assignments()
         {
             Env.Setup();
