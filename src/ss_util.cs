@@ -274,8 +274,9 @@ namespace SpinWorks
 				{
 					// Each line is expected to hold frequency, intensity, relative width and
 					// transition number. A failed conversion is reported and that field keeps its
-					// default, but the line still counts.
+					// default, but the line still counts. Blank lines are skipped.
 					string[] items = tmpstr.Split(sep,StringSplitOptions.RemoveEmptyEntries);
+					if (items.Length == 0) continue;
 					if (Object.Equals(items[0],"$$end")) break;
 
 					gp.calc_peaks[i] = new transitions();
@@ -675,8 +676,8 @@ namespace SpinWorks
 					{
 					}
 					// A failed conversion keeps the previous line's value. A line with fewer than
-					// two tokens throws on the index rather than being skipped.
-					if (items[0] != null && items[1] != null)
+					// two tokens is skipped.
+					if (items.Length > 1)
 					{
 						if (i == 0) sp.offset = ppm;
 						// Intensities are scaled by 1e7 and truncated to int for the integer
@@ -772,7 +773,7 @@ namespace SpinWorks
 				for(i=0; i < (int)(gp.n_peaks); i++)
 				{
 					// Unassigned peak frequencies follow, without a line number.
-					sw.WriteLine("{0:F5}",gp.peaks[i].freq);
+					sw.WriteLine(String.Format(SW_main.num_format,"{0:F5}",gp.peaks[i].freq));
 					nfreq++;
 				}
 				sw.WriteLine("");
@@ -891,6 +892,7 @@ namespace SpinWorks
 				while ((tmpstr = tf.ReadLine()) != null)
 				{
 					string[] items = tmpstr.Split(sep,StringSplitOptions.RemoveEmptyEntries);
+					if (items.Length == 0) continue;
 					if (Object.Equals(items[0],"v"))
 					{
 						try

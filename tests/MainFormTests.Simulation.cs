@@ -66,9 +66,20 @@ namespace SW.Tests
             sp.shifts[0].iterate = true;
             sp.optmiz = 1;
             SaveSpins();
-            Click("MenuSimulationRunNUMMRIT_Click");
+            // An unassigned peak, written under a locale with a decimal comma.
+            gp.n_peaks = 1;
+            gp.peaks[0] = new peak_info { freq = 1234.5 };
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try { Click("MenuSimulationRunNUMMRIT_Click"); }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+            Assert.Contains("1234.50000", File.ReadAllLines(Path.Combine(gp.scratch_folder, "asn_trans")));
             Assert.Equal(1108.0, gp.calc_peaks[3].calc_freq, 3);
             Assert.Equal(1100.0, sp.shifts[0].freq);
+            // A blank line in TRANS01 is passed over by both its readers.
+            string trans = Path.Combine(gp.scratch_folder, "TRANS01");
+            File.WriteAllLines(trans, new[] { "" }.Concat(File.ReadAllLines(trans)));
+            Assert.Equal(4, ss_util.get_trans(trans, gp, sp, form.p, q));
             Click("MenuSimulationLoadOptimized_Click");
             // 1108 = (vA + 1000)/2 + (sqrt((vA - 1000)^2 + 100) + 10)/2
             Assert.Equal(1000 + (206.0 * 206.0 - 100) / 412, sp.shifts[0].freq, 3);
@@ -89,6 +100,17 @@ namespace SW.Tests
             Assert.Equal(1000.0, sp.shifts[1].freq);
             Assert.Equal(10.0, sp.j_coupling.value[0, 1]);
             Assert.Equal(0, shown);
+        }
+
+        [Fact]
+        public void Simulated_spectrum_read_back_passes_over_a_blank_line()
+        {
+            string file = Path.Combine(dir, "dnmr.out");
+            File.WriteAllLines(file, new[] { "10.0 0.5", "", "5.0 1.0", "0.0 0.25" });
+            ss_util.init_sim(sim_par.MAX_SHIFTS, sp);
+            Assert.Equal(3, ss_util.get_sim(file, gp, sp, form.p, q));
+            Assert.Equal(new[] { 5e6, 1e7, 2.5e6 }, gp.calc_array.Take(3));
+            Assert.Equal(10.0, sp.swidth);
         }
 
         [Theory]
